@@ -406,6 +406,30 @@ namespace Calvalor.ADO
         /// <summary>
         /// Sortiert das RecordSet anhand der Column-Informationen, die im Sort-String enthalten sind (Send the DataView a sort string using the Sort property. This should consist of one or more column names followed by ASC (ascending) or DESC (descending) to specify the sort order as shown in the following examples:). Beispiele: CompanyName, SupplierID DESC, City DESC;
         /// </summary>
+        /// <summary>
+        /// Zeigt die Datensätze in einem Auswahldialog; liefert den gewählten Datensatz oder null bei Abbruch.
+        /// </summary>
+        public ADORecord DialogSelectRecord(string windowTitle)
+        {
+            var rows = ShowSelectDialog(windowTitle, false);
+            return rows?.Count > 0 ? new ADORecord(rows[0], this) : null;
+        }
+
+        /// <summary>
+        /// Zeigt die Datensätze in einem Auswahldialog; liefert die gewählten Datensätze oder null bei Abbruch.
+        /// </summary>
+        public ADORecordSet DialogSelectRecordMultiple(string windowTitle)
+        {
+            var rows = ShowSelectDialog(windowTitle, true);
+            return rows == null ? null : new ADORecordSet(Helper, sqlCommand, rows);
+        }
+
+        private List<System.Data.DataRow> ShowSelectDialog(string windowTitle, bool multiSelect)
+        {
+            using var dialog = new ADORecordSelectDialog(windowTitle, InternalDataTable, multiSelect);
+            return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedRows : null;
+        }
+
         public void Sort(string sortString)
         {
             // Sets only the sort of the default view; the cursor and enumeration walk

@@ -382,7 +382,7 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
             }
             if(varType == DialogFormVarType.Numeric) {
                 // Invariant culture makes the dot the decimal separator, so "12.50" gives 12.50.
-                if(decimal.TryParse(s, CultureInfo.InvariantCulture, out var d)) {
+                if(decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var d)) {
                     return ConvertHelper.ConvertType<T>(d);
                 }
             } else if(varType == DialogFormVarType.Date || varType == DialogFormVarType.DateTime) {

@@ -3,7 +3,6 @@ using Serilog;
 using System.ComponentModel;
 using Calvalor.Scripting.SDKCore;
 
-using calvalor.SDK.Shared.Base;
 using calvalor.SDK.CRMApplication.Base;
 
 namespace calvalor.SDK.CRMApplication

@@ -2,7 +2,6 @@ using System;
 using Serilog;
 using Calvalor.Scripting.SDKCore;
 
-using calvalor.SDK.Shared.Base;
 using calvalor.SDK.CRMApplication.Base;
 
 namespace calvalor.SDK.CRMApplication

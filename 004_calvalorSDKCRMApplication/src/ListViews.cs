@@ -1,6 +1,5 @@
 using Calvalor.Scripting.SDKCore;
 using Calvalor.Scripting.SDKCore.Enums;
-using Calvalor.Scripting.SDKCore.Helpers;
 using combitCRM.SDK.WindowsClient.Shared.Internal.COM;
 using System;
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Calvalor.ADO;
+using calvalor.SDK.ADO.Classes;
 using calvalor.SDK.ADO.Commands;
 using calvalor.SDK.ADO.Enums;
 using Calvalor.Scripting.SDKCore.Factory;

@@ -46,7 +46,7 @@ namespace calvalor.SDK.CRMApplication.Factory
         public static void AppendModuleContext(IDictionary<string, object> map, Dictionary<string, object> parameters)
         {
             var crmObject = parameters.GetRequiredObject("COM.CRMObject", "calvalor.SDK.CRMApplication");
-            IModuleSDKFactory.AddMappedObject(map, new Classes.CRMApplication(crmObject, false));
+            IModuleSDKFactory.AddMappedObject(map, new CRMApplication(crmObject, false));
             bool RightClicked = false;
             // The flag is true only when the key exists and holds a real bool. A missing key,
             // null, the string "true" or the number 1 all leave it false. The else branch only
@@ -101,59 +101,59 @@ namespace calvalor.SDK.CRMApplication.Factory
 
             // ToHostType wraps each System.Type as a ClearScript host type. Scripts can then reach
             // its static members and construct it by the key name.
-            map["AddressInfo_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.AddressInfo).ToHostType();
-            map["Appointment_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Appointment).ToHostType();
-            map["Appointments_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Appointments).ToHostType();
-            map["Attendee_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Attendee).ToHostType();
-            map["Attendees_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Attendees).ToHostType();
-            map["Categories_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Categories).ToHostType();
-            map["Category_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Category).ToHostType();
+            map["AddressInfo_Type"] = typeof(calvalor.SDK.CRMApplication.AddressInfo).ToHostType();
+            map["Appointment_Type"] = typeof(calvalor.SDK.CRMApplication.Appointment).ToHostType();
+            map["Appointments_Type"] = typeof(calvalor.SDK.CRMApplication.Appointments).ToHostType();
+            map["Attendee_Type"] = typeof(calvalor.SDK.CRMApplication.Attendee).ToHostType();
+            map["Attendees_Type"] = typeof(calvalor.SDK.CRMApplication.Attendees).ToHostType();
+            map["Categories_Type"] = typeof(calvalor.SDK.CRMApplication.Categories).ToHostType();
+            map["Category_Type"] = typeof(calvalor.SDK.CRMApplication.Category).ToHostType();
             map["CRMVersion_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.CRMVersionClass).ToHostType();
             map["DialogInputAddress_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.DialogInputAddress).ToHostType();
             map["DialogOutputAddress_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.DialogOutputAddress).ToHostType();
             map["VATIDResult_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.VATIDResult).ToHostType();
-            map["CompanyInfo_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.CompanyInfo).ToHostType();
-            map["CompanyInfoUserDefinedItem_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.CompanyInfoUserDefinedItem).ToHostType();
-            map["Container_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Container).ToHostType();
-            map["cRMApplication_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.CRMApplication).ToHostType();
-            map["cRMEventClass_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.CRMEvent).ToHostType();
-            map["DataCollection_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.DataCollection).ToHostType();
-            map["DataItem_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.DataItem).ToHostType();
-            map["DialogForm_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.DialogForm).ToHostType();
+            map["CompanyInfo_Type"] = typeof(calvalor.SDK.CRMApplication.CompanyInfo).ToHostType();
+            map["CompanyInfoUserDefinedItem_Type"] = typeof(calvalor.SDK.CRMApplication.CompanyInfoUserDefinedItem).ToHostType();
+            map["Container_Type"] = typeof(calvalor.SDK.CRMApplication.Container).ToHostType();
+            map["cRMApplication_Type"] = typeof(calvalor.SDK.CRMApplication.CRMApplication).ToHostType();
+            map["cRMEventClass_Type"] = typeof(calvalor.SDK.CRMApplication.CRMEvent).ToHostType();
+            map["DataCollection_Type"] = typeof(calvalor.SDK.CRMApplication.DataCollection).ToHostType();
+            map["DataItem_Type"] = typeof(calvalor.SDK.CRMApplication.DataItem).ToHostType();
+            map["DialogForm_Type"] = typeof(calvalor.SDK.CRMApplication.DialogForm).ToHostType();
             // This is the only type taken from the Dialog namespace rather than Classes.
             map["DialogEventArgs_Type"] = typeof(calvalor.SDK.CRMApplication.Dialog.DialogEventArgs).ToHostType();
-            map["DocMngr_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.DocMngr).ToHostType();
-            map["EmailTool_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.EmailTool).ToHostType();
-            map["EmailToolMailing_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.EmailToolMailing).ToHostType();
-            map["EmailToolMailingResults_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.EmailToolMailingResults).ToHostType();
-            map["EmailToolRecipientList_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.EmailToolRecipientList).ToHostType();
-            map["EventFieldChange_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.EventFieldChange).ToHostType();
-            map["InputForm_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.InputForm).ToHostType();
-            map["Link_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Link).ToHostType();
-            map["Links_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Links).ToHostType();
-            map["ListAddressInfos_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListAddressInfos).ToHostType();
-            map["ListCodeDefinitions_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListCodeDefinitions).ToHostType();
-            map["ListCompanyInfoUserDefined_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListCompanyInfoUserDefined).ToHostType();
-            map["ListContainers_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListContainers).ToHostType();
-            map["ListEventFieldChange_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListEventFieldChange).ToHostType();
-            map["ListRelations_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListRelations).ToHostType();
-            map["ListViewConfigs_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListViewConfigs).ToHostType();
-            map["ListViews_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListViews).ToHostType();
-            map["ListWebElements_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ListWebElements).ToHostType();
-            map["OLEError_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.OLEError).ToHostType();
-            map["Project_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Project).ToHostType();
-            map["Record_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Record).ToHostType();
-            map["RecordSet_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.RecordSet).ToHostType();
-            map["RecurrencePattern_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.RecurrencePattern).ToHostType();
-            map["Relation_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Relation).ToHostType();
-            map["TimeManager_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.TimeManager).ToHostType();
-            map["ToDo_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ToDo).ToHostType();
-            map["ToDos_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ToDos).ToHostType();
-            map["User_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.User).ToHostType();
-            map["Users_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.Users).ToHostType();
-            map["View_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.View).ToHostType();
-            map["ViewConfig_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.ViewConfig).ToHostType();
-            map["WebElement_Type"] = typeof(calvalor.SDK.CRMApplication.Classes.WebElement).ToHostType();
+            map["DocMngr_Type"] = typeof(calvalor.SDK.CRMApplication.DocMngr).ToHostType();
+            map["EmailTool_Type"] = typeof(calvalor.SDK.CRMApplication.EmailTool).ToHostType();
+            map["EmailToolMailing_Type"] = typeof(calvalor.SDK.CRMApplication.EmailToolMailing).ToHostType();
+            map["EmailToolMailingResults_Type"] = typeof(calvalor.SDK.CRMApplication.EmailToolMailingResults).ToHostType();
+            map["EmailToolRecipientList_Type"] = typeof(calvalor.SDK.CRMApplication.EmailToolRecipientList).ToHostType();
+            map["EventFieldChange_Type"] = typeof(calvalor.SDK.CRMApplication.EventFieldChange).ToHostType();
+            map["InputForm_Type"] = typeof(calvalor.SDK.CRMApplication.InputForm).ToHostType();
+            map["Link_Type"] = typeof(calvalor.SDK.CRMApplication.Link).ToHostType();
+            map["Links_Type"] = typeof(calvalor.SDK.CRMApplication.Links).ToHostType();
+            map["ListAddressInfos_Type"] = typeof(calvalor.SDK.CRMApplication.ListAddressInfos).ToHostType();
+            map["ListCodeDefinitions_Type"] = typeof(calvalor.SDK.CRMApplication.ListCodeDefinitions).ToHostType();
+            map["ListCompanyInfoUserDefined_Type"] = typeof(calvalor.SDK.CRMApplication.ListCompanyInfoUserDefined).ToHostType();
+            map["ListContainers_Type"] = typeof(calvalor.SDK.CRMApplication.ListContainers).ToHostType();
+            map["ListEventFieldChange_Type"] = typeof(calvalor.SDK.CRMApplication.ListEventFieldChange).ToHostType();
+            map["ListRelations_Type"] = typeof(calvalor.SDK.CRMApplication.ListRelations).ToHostType();
+            map["ListViewConfigs_Type"] = typeof(calvalor.SDK.CRMApplication.ListViewConfigs).ToHostType();
+            map["ListViews_Type"] = typeof(calvalor.SDK.CRMApplication.ListViews).ToHostType();
+            map["ListWebElements_Type"] = typeof(calvalor.SDK.CRMApplication.ListWebElements).ToHostType();
+            map["OLEError_Type"] = typeof(calvalor.SDK.CRMApplication.OLEError).ToHostType();
+            map["Project_Type"] = typeof(calvalor.SDK.CRMApplication.Project).ToHostType();
+            map["Record_Type"] = typeof(calvalor.SDK.CRMApplication.Record).ToHostType();
+            map["RecordSet_Type"] = typeof(calvalor.SDK.CRMApplication.RecordSet).ToHostType();
+            map["RecurrencePattern_Type"] = typeof(calvalor.SDK.CRMApplication.RecurrencePattern).ToHostType();
+            map["Relation_Type"] = typeof(calvalor.SDK.CRMApplication.Relation).ToHostType();
+            map["TimeManager_Type"] = typeof(calvalor.SDK.CRMApplication.TimeManager).ToHostType();
+            map["ToDo_Type"] = typeof(calvalor.SDK.CRMApplication.ToDo).ToHostType();
+            map["ToDos_Type"] = typeof(calvalor.SDK.CRMApplication.ToDos).ToHostType();
+            map["User_Type"] = typeof(calvalor.SDK.CRMApplication.User).ToHostType();
+            map["Users_Type"] = typeof(calvalor.SDK.CRMApplication.Users).ToHostType();
+            map["View_Type"] = typeof(calvalor.SDK.CRMApplication.View).ToHostType();
+            map["ViewConfig_Type"] = typeof(calvalor.SDK.CRMApplication.ViewConfig).ToHostType();
+            map["WebElement_Type"] = typeof(calvalor.SDK.CRMApplication.WebElement).ToHostType();
             // The enumeration classes start here. Their values are static properties, so a script
             // reads them through the host type, for example DayOfWeekMask_Type.Monday.
             map["AttendeeType_Type"] = typeof(calvalor.SDK.CRMApplication.Enums.AttendeeType).ToHostType();

@@ -17,7 +17,7 @@ namespace calvalor.SDK.CRMApplication.Internal.Attributes
         ///
         /// `false` = Ist unidentifizierbar
         /// </param>
-        public CRM12VersionAttribute(uint servicePack, bool causesException) : base(new SDKVersion(12, servicePack), causesException)
+        public CRM12VersionAttribute(uint servicePack = 0, bool causesException = false) : base(new SDKVersion(12, servicePack), causesException)
         {
         }
 
@@ -35,5 +35,20 @@ namespace calvalor.SDK.CRMApplication.Internal.Attributes
         public CRM12VersionAttribute(uint servicePack, bool causesException, string description) : base(new SDKVersion(12, servicePack), causesException, description)
         {
         }
+
+        /// <summary>
+        /// Member ist ab Version 12 vollständig verfügbar
+        /// </summary>
+        /// <param name="isAvailable">`true` = auch vor Version 12 verfügbar</param>
+        /// <param name="prerequisites">Verhalten vor Version 12</param>
+        public CRM12VersionAttribute(bool isAvailable, string prerequisites = null) : base(new SDKVersion(12, 0), false, prerequisites)
+        {
+            IsAvailable = isAvailable;
+        }
+
+        /// <summary>
+        /// `true` = auch vor Version 12 verfügbar
+        /// </summary>
+        public bool IsAvailable { get; }
     }
 }

@@ -127,13 +127,13 @@ namespace Calvalor.ADO.Core.Classes.Helper
                 // in any case; other strings throw FormatException.
                 value = Convert.ToBoolean(value);
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(ADOEvrilixGuid)) && valueType == typeof(string))
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(ADOCombitGuid)) && valueType == typeof(string))
             {
-                value = new ADOEvrilixGuid(value?.ToString());
+                value = new ADOCombitGuid(value?.ToString());
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(ADOEvrilixGuid)) && valueType == typeof(Guid))
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(ADOCombitGuid)) && valueType == typeof(Guid))
             {
-                value = new ADOEvrilixGuid((Guid)value);
+                value = new ADOCombitGuid((Guid)value);
             }
             else if (IsTypeOf(targetType, underlyingTargetType, typeof(String)))
             {
@@ -179,7 +179,7 @@ namespace Calvalor.ADO.Core.Classes.Helper
                 else if (valueType == typeof(Int64)) { return ((Int64)value).ToString(format); }
                 else if (valueType == typeof(UInt64)) { return ((UInt64)value).ToString(format); }
                 else if (valueType == typeof(Guid)) { return ((Guid)value).ToString(format); }
-                else if (valueType == typeof(ADOEvrilixGuid)) { return ((ADOEvrilixGuid)value).ToString(format); }
+                else if (valueType == typeof(ADOCombitGuid)) { return ((ADOCombitGuid)value).ToString(format); }
                 else { Console.WriteLine("ValueType " + valueType.Name + " not supported for ToString(Format)"); return value.ToString(); }
             }
             else {
