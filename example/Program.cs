@@ -1,7 +1,11 @@
 // Does the scripting host's part and no more: builds the parameters the host passes, runs the
 // factories and the module context, and makes a few calls on what they hand out.
 using Calvalor.Scripting.SDKCore.Factory;
+using calvalor.SDK.ADO;
+using calvalor.SDK.ADO.Commands;
+using calvalor.SDK.ADO.Enums;
 using calvalor.SDK.CRMApplication;
+using SqlServerStandIn;
 
 internal static class Program
 {
@@ -11,6 +15,7 @@ internal static class Program
 
     private static void Main()
     {
+        using var sqlServer = new StandInProcess();
         var parameters = new Dictionary<string, object>
         {
             ["COM.CRMObject"] = new CRMClient.Application(),
@@ -33,5 +38,18 @@ internal static class Program
 
         var application = (CRMApplication)map["cRMApplication"];
         Console.WriteLine($"CRM version: {application.ProductVersion.Major}.{application.ProductVersion.Minor}");
+
+        var ado = new ADOHelperTS(new ADOConnectionBuilderTS("Example", sqlServer.Server, "Example", false, "sa", "example"));
+        ado.executeCommandRaw("CREATE TABLE [Customers] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] NVARCHAR(50))");
+        foreach (string name in new[] { "Ada", "Grace" })
+        {
+            var insert = new ADOSqlCommandTS("INSERT INTO [Customers] ([Name]) VALUES (@name)");
+            insert.parameters.addWithValue("@name", SqlDbType.nVarChar, name);
+            ado.executeCommandRaw(insert);
+        }
+        foreach (ADORecordTS customer in ado.getRecordSet("SELECT * FROM [Customers] ORDER BY [ID]"))
+        {
+            Console.WriteLine($"Customer {customer.getContentsValueByName<int>("ID")}: {customer.getContentsByName("Name")}");
+        }
     }
 }

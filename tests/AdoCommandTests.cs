@@ -25,6 +25,18 @@ namespace Calvalor.Tests
         }
 
         [Fact]
+        public void FieldValuesConvertByTargetType()
+        {
+            Assert.Equal(0, TypeConvertHelper.ConvertToType<int>(DBNull.Value, ""));
+            Assert.Null(TypeConvertHelper.ConvertToType<int?>(null, ""));
+            Assert.Equal(42, TypeConvertHelper.ConvertToType<int>("42", ""));
+            Assert.Equal(7, TypeConvertHelper.ConvertToType<int>(7L, ""));
+            Assert.True(TypeConvertHelper.ConvertToType<bool>(1, ""));
+            Assert.Equal("2024-02-03", TypeConvertHelper.ConvertToType<string>(new DateTime(2024, 2, 3), "yyyy-MM-dd"));
+            Assert.Throws<InvalidCastException>(() => TypeConvertHelper.ConvertToType<int>("many", ""));
+        }
+
+        [Fact]
         public void StringsAndGuidsConvertToTheGuidType()
         {
             var guid = Guid.NewGuid();

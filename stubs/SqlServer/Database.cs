@@ -17,7 +17,6 @@ internal sealed class Database : IDisposable
     private static readonly Regex OutputInsert = new(
         @"^\s*Declare\s+(@\w+)\s+Table\s*\([^)]*\)\s*(Insert\s+Into\s+.*?\))\s*OUTPUT\s+\[INSERTED\]\.(\[[^\]]+\])\s+INTO\s+\1\s*\(\[ID\]\)\s*(VALUES\s*\(.*\))\s*Select\s+\[ID\]\s+from\s+\1\s*$",
         RegexOptions.IgnoreCase | RegexOptions.Singleline);
-    private static readonly Regex ColumnsQuery = new(@"\bCOLUMN_NAME\b.*\bIS_NULLABLE\b", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
     private readonly string folder;
     private SqliteConnection connection;
@@ -101,6 +100,10 @@ internal sealed class Database : IDisposable
     /// <summary>Runs a batch statement by statement; the first failing statement ends it with an error.</summary>
     public void Execute(string sql, Dictionary<string, object> parameters, TokenWriter output, bool inProc)
     {
+        if (Environment.GetEnvironmentVariable("SQLSTANDIN_LOG") == "1")
+        {
+            Console.Error.WriteLine($"[{name}] {sql} {string.Join(", ", parameters.Select(p => $"{p.Key}={p.Value}"))}");
+        }
         bool schemaOnly = FmtOnly.Matches(sql).Any(m => m.Groups[1].Value.Equals("ON", StringComparison.OrdinalIgnoreCase));
         List<string> statements = Split(FmtOnly.Replace(sql, ";"));
         byte doneToken = inProc ? TokenWriter.DoneInProc : TokenWriter.DoneToken;
@@ -113,6 +116,7 @@ internal sealed class Database : IDisposable
             }
             catch (Exception ex) when (ex is SqliteException or FormatException or InvalidCastException or NotSupportedException or InvalidOperationException)
             {
+                if (Environment.GetEnvironmentVariable("SQLSTANDIN_LOG") == "1") Console.Error.WriteLine("  -> " + ex.Message);
                 output.Error(ex is SqliteException sqlite ? 50000 + sqlite.SqliteErrorCode : 50000, ex.Message);
                 output.Done((ushort)(0x02 | (inProc ? 0x01 : 0)), 0, 0, doneToken);
                 return;
@@ -140,7 +144,7 @@ internal sealed class Database : IDisposable
         {
             FillDatabases();
         }
-        if (ColumnsQuery.IsMatch(statement) && statement.Contains("@Table", StringComparison.OrdinalIgnoreCase))
+        if (statement.Contains("sp_columns_managed", StringComparison.OrdinalIgnoreCase))
         {
             statement = ColumnsStatement(parameters);
         }
@@ -222,13 +226,13 @@ internal sealed class Database : IDisposable
         command.ExecuteNonQuery();
     }
 
-    /// <summary>The client's "Columns" schema query, answered from the table's SQLite column list.</summary>
+    /// <summary>The client's "Columns" schema query (sp_columns_managed), answered from the table's SQLite column list.</summary>
     private static string ColumnsStatement(Dictionary<string, object> parameters)
     {
         if (!parameters.ContainsKey("@Owner")) parameters["@Owner"] = null;
         if (!parameters.ContainsKey("@Column")) parameters["@Column"] = null;
         return "SELECT @Catalog AS TABLE_CATALOG, coalesce(@Owner, 'dbo') AS TABLE_SCHEMA, @Table AS TABLE_NAME, name AS COLUMN_NAME, cid + 1 AS ORDINAL_POSITION, " +
-               "CASE WHEN dflt_value IS NULL THEN NULL ELSE '(' || dflt_value || ')' END AS COLUMN_DEFAULT, " +
+               "CASE WHEN dflt_value IS NULL THEN NULL WHEN dflt_value LIKE '''%' THEN '(N' || dflt_value || ')' ELSE '((' || dflt_value || '))' END AS COLUMN_DEFAULT, " +
                "CASE WHEN [notnull] = 1 OR pk > 0 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE, lower(type) AS DATA_TYPE, " +
                "CASE WHEN upper(type) LIKE '%CHAR%' OR upper(type) LIKE '%TEXT%' THEN 'UNICODE' ELSE NULL END AS CHARACTER_SET_NAME " +
                "FROM pragma_table_info(@Table) WHERE @Column IS NULL OR name = @Column ORDER BY cid";
@@ -267,7 +271,7 @@ internal sealed class Database : IDisposable
     }
 
     /// <summary>TDS types from the declared column types, else from the values the column holds.</summary>
-    private static List<Column> Describe(SqliteDataReader reader, List<object[]> rows)
+    private List<Column> Describe(SqliteDataReader reader, List<object[]> rows)
     {
         DataTable schema = reader.GetSchemaTable();
         var columns = new List<Column>();
@@ -275,12 +279,10 @@ internal sealed class Database : IDisposable
         {
             DataRow info = schema.Rows[i];
             bool identity = info["IsAutoIncrement"] is true;
-            ushort flags = (ushort)((info["AllowDBNull"] is false ? 0 : 1) | (identity ? 0x10 : 0x04));
-            string declared = (info["DataTypeName"] as string ?? "").ToUpperInvariant();
-            if (info["BaseColumnName"] is DBNull || declared is "INTEGER" or "REAL" or "TEXT" or "BLOB" && info["BaseTableName"] is DBNull)
-            {
-                declared = "";
-            }
+            ushort flags = (ushort)((info["AllowDBNull"] is false ? 0 : 1) | (identity ? 0x10 : 0x08));
+            string declared = info["BaseColumnName"] is string baseColumn && info["BaseTableName"] is string baseTable
+                ? DeclaredType(baseTable, baseColumn)
+                : "";
             object sample = rows.Select(row => row[i]).FirstOrDefault(value => value is not DBNull);
             int longest = rows.Select(row => row[i] is string s ? s.Length : row[i] is byte[] b ? b.Length : 0).DefaultIfEmpty().Max();
             Match size = Regex.Match(declared, @"\((\d+)(?:\s*,\s*(\d+))?\)");
@@ -309,6 +311,16 @@ internal sealed class Database : IDisposable
             });
         }
         return columns;
+    }
+
+    /// <summary>The column type as the table declares it, with its length, precision and scale.</summary>
+    private string DeclaredType(string table, string column)
+    {
+        using var command = connection.CreateCommand();
+        command.CommandText = "SELECT type FROM pragma_table_info(@table) WHERE name = @column";
+        command.Parameters.AddWithValue("@table", table);
+        command.Parameters.AddWithValue("@column", column);
+        return (command.ExecuteScalar() as string ?? "").ToUpperInvariant();
     }
 
     private static object ToColumnValue(Column column, object value)

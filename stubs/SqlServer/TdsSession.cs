@@ -32,15 +32,25 @@ internal sealed class TdsSession
                 {
                     database.Reset(output);
                 }
-                switch (type)
+                try
                 {
-                    case PreLogin: output = PreLoginResponse(); break;
-                    case Login7: DoLogin(payload, output); break;
-                    case Batch: DoBatch(payload, output); break;
-                    case Rpc: DoRpc(payload, output); break;
-                    case TransactionManager: DoTransaction(payload, output); break;
-                    case Attention: output.Done(0x20, 0, 0); break;
-                    default: output.Error(50000, $"Unsupported request type {type}"); output.Done(0x02, 0, 0); break;
+                    switch (type)
+                    {
+                        case PreLogin: output = PreLoginResponse(); break;
+                        case Login7: DoLogin(payload, output); break;
+                        case Batch: DoBatch(payload, output); break;
+                        case Rpc: DoRpc(payload, output); break;
+                        case TransactionManager: DoTransaction(payload, output); break;
+                        case Attention: output.Done(0x20, 0, 0); break;
+                        default: throw new NotSupportedException($"Unsupported request type {type}");
+                    }
+                }
+                catch (Exception ex) when (ex is not IOException)
+                {
+                    Console.Error.WriteLine(ex);
+                    output = new TokenWriter();
+                    output.Error(50000, ex.Message);
+                    output.Done(0x02, 0, 0);
                 }
                 Send(output.ToArray());
             }
@@ -187,7 +197,7 @@ internal sealed class TdsSession
         {
             reader.Byte();
         }
-        string name = reader.End ? "" : reader.Unicode(reader.Byte());
+        string name = reader.End ? "" : reader.Unicode(reader.Byte() / 2);
         try
         {
             switch (request)
