@@ -16,7 +16,11 @@ namespace Calvalor.Tests
             return map;
         }
 
-        internal static CRMApplication Application(CRMClient.Application client = null) =>
-            (CRMApplication)Build(new Dictionary<string, object> { ["COM.CRMObject"] = client ?? new CRMClient.Application() })["cRMApplication"];
+        internal static CRMApplication Application(CRMClient.Application client) =>
+            (CRMApplication)Build(new Dictionary<string, object> { ["COM.CRMObject"] = client })["cRMApplication"];
+
+        internal static CRMApplication Application() => Application(new CRMClient.Application());
+
+        internal static async Task<Project> Project(CRMClient.Application client = null) => await Application(client ?? new CRMClient.Application()).CurrentProject;
     }
 }

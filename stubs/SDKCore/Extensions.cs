@@ -8,10 +8,10 @@ namespace Calvalor.Scripting.SDKCore.Extensions
 {
     public static class ListExtensions
     {
-        /// <summary>Converts every item of a script list to T.</summary>
+        /// <summary>Converts every item of a script list to T; no list gives no array.</summary>
         public static T[] ToArray<T>(this IList list)
         {
-            return list.Cast<object>().Select(item => item is T value ? value : (T)Convert.ChangeType(item, typeof(T))).ToArray();
+            return list?.Cast<object>().Select(item => item is T value ? value : (T)Convert.ChangeType(item, typeof(T))).ToArray();
         }
 
         public static object ConvertToJsArray(this IEnumerable list)

@@ -13,8 +13,15 @@ namespace Calvalor.Scripting.SDKCore.COM
             Type type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(assembly => assembly.GetTypes())
                 .FirstOrDefault(t => t.GetCustomAttribute<ProgIdAttribute>()?.Value == progId || t.FullName == progId)
                 ?? throw new COMException($"No running object is registered as '{progId}'.");
-            return (T)Activator.CreateInstance(typeof(T), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.OptionalParamBinding,
-                null, new[] { Activator.CreateInstance(type) }, null);
+            return Wrap<T>(Activator.CreateInstance(type));
+        }
+
+        /// <summary>Wraps an object in T through T's constructor that takes it, further parameters at their defaults.</summary>
+        public static T Wrap<T>(object instance)
+        {
+            ConstructorInfo constructor = typeof(T).GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .First(c => c.GetParameters().FirstOrDefault()?.ParameterType == typeof(object) && c.GetParameters().Skip(1).All(p => p.IsOptional));
+            return (T)constructor.Invoke(new[] { instance }.Concat(constructor.GetParameters().Skip(1).Select(p => p.DefaultValue)).ToArray());
         }
     }
 }

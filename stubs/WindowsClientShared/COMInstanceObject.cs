@@ -5,6 +5,7 @@
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using Calvalor.Scripting.SDKCore.COM;
 
 namespace combitCRM.SDK.WindowsClient.Shared.Internal.COM
 {
@@ -62,7 +63,7 @@ namespace combitCRM.SDK.WindowsClient.Shared.Internal.COM
         protected T InvokeFunction<T>(object arg1, [Optional] object arg2, [Optional] object arg3, [Optional] object arg4,
             [Optional] object arg5, [Optional] object arg6, [Optional] object arg7, [Optional] object arg8,
             [Optional] object arg9, [Optional] object arg10, [CallerMemberName] string functionName = null) =>
-            InvokeFunction<T>(Given(arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10), functionName);
+            InvokeFunction<T>(Given(functionName, arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10), functionName);
 
         /// <summary>Arguments that the modifiers mark as by reference come back changed in args.</summary>
         protected T InvokeFunction<T>(ref object[] args, ParameterModifier modifiers, [CallerMemberName] string functionName = null) =>
@@ -77,7 +78,7 @@ namespace combitCRM.SDK.WindowsClient.Shared.Internal.COM
         protected T InvokeFunctionGetInstance<T>(object arg1, [Optional] object arg2, [Optional] object arg3, [Optional] object arg4,
             [Optional] object arg5, [Optional] object arg6, [Optional] object arg7, [Optional] object arg8,
             [Optional] object arg9, [Optional] object arg10, [CallerMemberName] string functionName = null) =>
-            InvokeFunctionGetInstance<T>(Given(arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10), functionName);
+            InvokeFunctionGetInstance<T>(Given(functionName, arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10), functionName);
 
         protected void InvokeActionNoParam([CallerMemberName] string actionName = null) =>
             InvokeAction(new object[0], actionName);
@@ -88,9 +89,18 @@ namespace combitCRM.SDK.WindowsClient.Shared.Internal.COM
         protected void InvokeAction(object arg1, [Optional] object arg2, [Optional] object arg3, [Optional] object arg4,
             [Optional] object arg5, [Optional] object arg6, [Optional] object arg7, [Optional] object arg8,
             [Optional] object arg9, [Optional] object arg10, [CallerMemberName] string actionName = null) =>
-            InvokeAction(Given(arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10), actionName);
+            InvokeAction(Given(actionName, arg1, arg2, arg3, arg4, arg5, arg6, arg7, arg8, arg9, arg10), actionName);
 
-        private static object[] Given(params object[] args) => args.Where(arg => arg != Type.Missing).ToArray();
+        /// <summary>The arguments given; a last one that repeats the member's name names the member and is not passed.</summary>
+        private static object[] Given(string memberName, params object[] args)
+        {
+            List<object> given = args.Where(arg => arg != Type.Missing).ToList();
+            if (given.Count > 1 && given[given.Count - 1] as string == memberName)
+            {
+                given.RemoveAt(given.Count - 1);
+            }
+            return given.ToArray();
+        }
 
         private object Invoke(string memberName, BindingFlags flags, object[] args, ParameterModifier? modifiers = null)
         {
@@ -128,8 +138,7 @@ namespace combitCRM.SDK.WindowsClient.Shared.Internal.COM
                 return default;
             }
 
-            var wrapper = (T)Activator.CreateInstance(typeof(T), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.OptionalParamBinding,
-                null, new[] { result }, null);
+            var wrapper = MarshalHelper.Wrap<T>(result);
             (wrapper as COMInstanceObject)?.SetInternalVersion(InternalVersion);
             return wrapper;
         }
