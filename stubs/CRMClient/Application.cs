@@ -24,7 +24,7 @@ namespace CRMClient
             AppDir = Path.Combine(Path.GetTempPath(), "crmclient-" + Guid.NewGuid().ToString("N"));
             configStore = Path.Combine(AppDir, "config");
             Directory.CreateDirectory(configStore);
-            CurrentProject = new Project("Standard");
+            CurrentProject = new Project(this, "Standard");
         }
 
         /// <summary>When set, every dialog answers as a user who cancels it.</summary>
@@ -64,7 +64,7 @@ namespace CRMClient
         public Application GetcRMByProcessID(uint processId) => processId == ProcessID ? this : null;
 
         public Project Login(string projectFilePath, string userName, string password) =>
-            CurrentProject = new Project(Path.GetFileNameWithoutExtension(projectFilePath)) { UserName = userName };
+            CurrentProject = new Project(this, Path.GetFileNameWithoutExtension(projectFilePath)) { UserName = userName };
 
         public string ConvertHTML2PlainText(string html) =>
             WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(html, @"<br\s*/?>|</p>", "\n", RegexOptions.IgnoreCase), "<[^>]*>", ""));

@@ -1,16 +1,34 @@
 // Stand-in for the CRM client: an open project and what it hands on.
+using System.Data;
+
 namespace CRMClient
 {
     public class Project
     {
-        public Project(string name)
+        public Project(Application application, string name)
         {
+            Application = application;
             Name = name;
         }
 
+        internal Application Application { get; }
         public string Name { get; }
         public string UserName { get; set; } = "admin";
         public ItemList<User> Users { get; } = new ItemList<User>(new User("admin"), new User("sales"));
+        public ItemList<ViewConfig> ViewConfigs { get; } = new ItemList<ViewConfig>();
+        public ViewList Views { get; } = new ViewList();
+        public List<string> Actions { get; } = new List<string>();
+        public HashSet<string> Blacklist { get; } = new HashSet<string>();
+
+        /// <summary>Adds a view over the table (its primary key set) and opens it.</summary>
+        public View AddView(string name, DataTable table)
+        {
+            var config = new ViewConfig(this, name, table);
+            ViewConfigs.Items.Add(config);
+            var view = new View(config);
+            Views.Items.Add(view);
+            return view;
+        }
     }
 
     public class User

@@ -120,11 +120,15 @@ namespace combitCRM.SDK.WindowsClient.Shared.Internal.COM
             }
         }
 
-        private static T ConvertResult<T>(object result)
+        private T ConvertResult<T>(object result)
         {
             if (result == null || result is DBNull)
             {
                 return default;
+            }
+            if (typeof(COMInstanceObject).IsAssignableFrom(typeof(T)) && result is not T)
+            {
+                return Wrap<T>(result);
             }
 
             Type target = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
