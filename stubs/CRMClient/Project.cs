@@ -11,6 +11,8 @@ namespace CRMClient
             Name = name;
         }
 
+        private TimeManager timeManager;
+
         internal Application Application { get; }
         public string Name { get; }
         public string UserName { get; set; } = "admin";
@@ -19,6 +21,7 @@ namespace CRMClient
         public ViewList Views { get; } = new ViewList();
         public List<string> Actions { get; } = new List<string>();
         public HashSet<string> Blacklist { get; } = new HashSet<string>();
+        public TimeManager TimeManager => timeManager ??= new TimeManager(this);
 
         /// <summary>Adds a view over the table (its primary key set) and opens it.</summary>
         public View AddView(string name, DataTable table)
