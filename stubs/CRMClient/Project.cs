@@ -12,6 +12,7 @@ namespace CRMClient
         }
 
         private TimeManager timeManager;
+        private DocMngr docMngr;
 
         internal Application Application { get; }
         public string Name { get; }
@@ -22,6 +23,9 @@ namespace CRMClient
         public List<string> Actions { get; } = new List<string>();
         public HashSet<string> Blacklist { get; } = new HashSet<string>();
         public TimeManager TimeManager => timeManager ??= new TimeManager(this);
+        public EmailTool EmailTool { get; } = new EmailTool();
+        public DocMngr DocMngr => docMngr ??= new DocMngr(this);
+        public CompanyInfo CompanyInfo { get; } = new CompanyInfo();
 
         /// <summary>Adds a view over the table (its primary key set) and opens it.</summary>
         public View AddView(string name, DataTable table)
