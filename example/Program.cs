@@ -38,6 +38,8 @@ internal static class Program
 
         var application = (CRMApplication)map["cRMApplication"];
         Console.WriteLine($"CRM version: {application.ProductVersion.Major}.{application.ProductVersion.Minor}");
+        Project project = application.Login("/projects/Sales.prj", "ada", "secret").Result;
+        Console.WriteLine($"CRM users: {project.Users.Result.Count.Result}, right-clicked event: {((CRMEvent)map["cRMEventClass"]).IsRightClicked}");
 
         var ado = new ADOHelperTS(new ADOConnectionBuilderTS("Example", sqlServer.Server, "Example", false, "sa", "example"));
         ado.executeCommandRaw("CREATE TABLE [Customers] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] NVARCHAR(50))");
