@@ -1,3 +1,4 @@
+// Stand-in for SQL Server: statements run in SQLite, one file per database.
 using System.Data;
 using System.Globalization;
 using System.Text;

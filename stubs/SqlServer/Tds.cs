@@ -1,3 +1,4 @@
+// Stand-in for SQL Server: the TDS token stream it writes and the RPC parameter values it reads.
 using System.Buffers.Binary;
 using System.Numerics;
 using System.Text;

@@ -1,3 +1,5 @@
+// Stand-in for SQL Server: one client connection of the TDS endpoint (PRELOGIN without
+// encryption, LOGIN7, SQL batches, RPCs and transaction requests).
 using System.Buffers.Binary;
 using System.Net.Sockets;
 using System.Text;
