@@ -17,7 +17,6 @@ namespace CRMClient
     {
         private const string Cancel = "$CANCEL$";
         private readonly string configStore;
-        private string waitDialogText;
 
         public Application()
         {
@@ -58,7 +57,7 @@ namespace CRMClient
         public int UILanguageID => 7;
         public bool Visible { get; set; } = true;
         public Project CurrentProject { get; private set; }
-        public string WaitDialogText => waitDialogText;
+        public string WaitDialogText { get; private set; }
         public DialogFormObject DialogForm => new DialogFormObject();
 
         public Application GetcRMByProcessID(uint processId) => processId == ProcessID ? this : null;
@@ -86,13 +85,13 @@ namespace CRMClient
 
         public void DebugOutput(string output) => DebugLines.Add(output);
 
-        public string StartWaitDlg(string text, bool cancel, long initialDelay) => waitDialogText = text;
+        public string StartWaitDlg(string text, bool cancel, long initialDelay) => WaitDialogText = text;
 
-        public string SetWaitDlgText(string text) => waitDialogText = text;
+        public string SetWaitDlgText(string text) => WaitDialogText = text;
 
-        public bool CheckAbortedWaitDlg() => waitDialogText != null && WaitDialogAborted;
+        public bool CheckAbortedWaitDlg() => WaitDialogText != null && WaitDialogAborted;
 
-        public void EndWaitDlg() => waitDialogText = null;
+        public void EndWaitDlg() => WaitDialogText = null;
 
         /// <summary>The style adds up the buttons (low 4 bits) and the icon; the first button is the default.</summary>
         public int DialogMessageBox(string message, string title, int style, long parentHandle)

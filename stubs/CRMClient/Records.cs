@@ -239,9 +239,20 @@ namespace CRMClient
             return true;
         }
 
-        public bool Lock() => !locked && (locked = true);
+        public bool Lock()
+        {
+            if (locked) return false;
+            locked = true;
+            return true;
+        }
+
         public bool Lock(bool checkForModifiedFields) => (!checkForModifiedFields || Row.RowState != DataRowState.Modified) && Lock();
-        public bool Unlock() => locked && !(locked = false);
+        public bool Unlock()
+        {
+            if (!locked) return false;
+            locked = false;
+            return true;
+        }
 
         public string GetRecordRefDescription() => $"{Config.Name}: {GetContentsByName(Config.PrimaryKeyFldName)}";
 
@@ -321,8 +332,20 @@ namespace CRMClient
             return true;
         }
 
-        public bool SetFocusToField(string fieldName, bool selectText) => View.Config.FldExists(fieldName) && (FocusedField = fieldName) != null;
-        public bool ShowField(string fieldName) => View.Config.FldExists(fieldName) && ShownFields.Add(fieldName) | true;
+        public bool SetFocusToField(string fieldName, bool selectText)
+        {
+            if (!View.Config.FldExists(fieldName)) return false;
+            FocusedField = fieldName;
+            return true;
+        }
+
+        public bool ShowField(string fieldName)
+        {
+            if (!View.Config.FldExists(fieldName)) return false;
+            ShownFields.Add(fieldName);
+            return true;
+        }
+
         public long GetHwndByName(string fieldName) => View.Config.FldExists(fieldName) ? 0x1000 + View.Config.FldIndex(fieldName) : 0;
 
         public bool InvokeContextMenu(string name, int action)

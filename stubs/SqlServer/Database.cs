@@ -196,7 +196,6 @@ internal sealed class Database : IDisposable
         command.Parameters.AddWithValue("@db", name);
         command.Parameters.AddWithValue("@owner", parameters.GetValueOrDefault("@table_owner") ?? "dbo");
         command.Parameters.AddWithValue("@table", parameters.GetValueOrDefault("@table_name") ?? "");
-        var statement = command.CommandText;
         using SqliteDataReader reader = command.ExecuteReader();
         var rows = new List<object[]>();
         while (reader.Read())
