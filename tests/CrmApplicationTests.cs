@@ -40,7 +40,7 @@ namespace Calvalor.Tests
 
             await Assert.ThrowsAsync<NotSupportedException>(() => older.DialogAddressAssistant(DialogAddressMode.ShowAlways, new DialogInputAddress()));
             client.CancelDialogs = true;
-            Assert.True((await application.DialogAddressAssistant(null, new DialogInputAddress { City = "Köln", ZIP = "5", Street = "S", HouseNumber = "1" })).IsCanceled);
+            Assert.True((await application.DialogAddressAssistant(null, new DialogInputAddress { City = "Köln", ZIP = "5", HouseNumber = "1" })).IsCanceled);
         }
 
         [Fact]

@@ -92,9 +92,10 @@ namespace Calvalor.Tests
             Assert.Same(RecurrenceType.Weekly, read.RecurrenceType);
             Assert.Same(DayOfWeekMask.Friday, read.DayOfWeekMask);
             Assert.Equal((2, 30, false, new DateTime(2024, 12, 27)), (read.Interval, read.Duration, read.NoEndDate, read.PatternEndDate));
-            Assert.Equal(34, DayOfWeekMask.Flags(new[] { DayOfWeekMask.Monday, DayOfWeekMask.Friday }).id);
             pattern.DayOfWeekMask = DayOfWeekMask.Flags(new[] { DayOfWeekMask.Monday, DayOfWeekMask.Friday });
-            Assert.Throws<ArgumentOutOfRangeException>(() => read.DayOfWeekMask);
+            Assert.Equal(34, read.DayOfWeekMask.id);
+            pattern.RecurrenceType = RecurrenceType.YearlyNth;
+            Assert.Same(RecurrenceType.YearlyNth, read.RecurrenceType);
 
             Assert.True(appointment.ClearReccurencePattern());
             Assert.False(appointment.IsRecurring);

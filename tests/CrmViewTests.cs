@@ -110,7 +110,8 @@ namespace Calvalor.Tests
             ListViewConfigs configs = await (await CrmModule.Project(client)).ViewConfigs;
             Assert.Equal("Contacts", (await configs.Item(2)).Name);
             Assert.Equal("Gamma", await (await (await config.CreateRecordSet(-1)).CurrentRecord).GetContentsByName("Name"));
-            Assert.Equal(2, await (await config.CreateRecordSet(RecordSetFilterType.SetFilterByName, " Cologne ")).RecCount);
+            RecordSet cologne = await config.CreateRecordSet(RecordSetFilterType.SetFilterByName, " Cologne ", -1);
+            Assert.Equal((2, "Gamma"), (await cologne.RecCount, await (await cologne.CurrentRecord).GetContentsByName("Name")));
             Assert.Equal(1, await (await config.CreateRecordSet(RecordSetFilterType.SetFilterByPrimaryKey, "2")).RecCount);
         }
 

@@ -404,9 +404,6 @@ namespace Calvalor.ADO
         }
 
         /// <summary>
-        /// Sortiert das RecordSet anhand der Column-Informationen, die im Sort-String enthalten sind (Send the DataView a sort string using the Sort property. This should consist of one or more column names followed by ASC (ascending) or DESC (descending) to specify the sort order as shown in the following examples:). Beispiele: CompanyName, SupplierID DESC, City DESC;
-        /// </summary>
-        /// <summary>
         /// Zeigt die Datensätze in einem Auswahldialog; liefert den gewählten Datensatz oder null bei Abbruch.
         /// </summary>
         public ADORecord DialogSelectRecord(string windowTitle)
@@ -430,6 +427,9 @@ namespace Calvalor.ADO
             return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedRows : null;
         }
 
+        /// <summary>
+        /// Sortiert das RecordSet anhand der Column-Informationen, die im Sort-String enthalten sind (Send the DataView a sort string using the Sort property. This should consist of one or more column names followed by ASC (ascending) or DESC (descending) to specify the sort order as shown in the following examples:). Beispiele: CompanyName, SupplierID DESC, City DESC;
+        /// </summary>
         public void Sort(string sortString)
         {
             // Sets only the sort of the default view; the cursor and enumeration walk

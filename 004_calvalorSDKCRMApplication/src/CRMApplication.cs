@@ -230,7 +230,7 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
     {
         InternalVersion.GuardMethod(12, 0);
         var dialogMode = (mode ?? DialogAddressMode.ShowAlways).id;
-        var inputAddress = $"{input.Country?.Trim('\t')}\t{input.City.Trim('\t')}\t{input.ZIP.Trim('\t')}\t{input.Street.Trim('\t')}\t{input.HouseNumber.Trim('\t')}";
+        var inputAddress = $"{input.Country?.Trim('\t')}\t{input.City?.Trim('\t')}\t{input.ZIP?.Trim('\t')}\t{input.Street?.Trim('\t')}\t{input.HouseNumber?.Trim('\t')}";
         var returnValue = InvokeFunction<string>(new object[] { dialogMode, inputAddress });
         if (string.Equals(returnValue, "$CANCEL$", StringComparison.CurrentCultureIgnoreCase))
         {

@@ -234,10 +234,12 @@ namespace CRMClient
 
     public class CategoryList : ItemList<Category>
     {
+        private int lastId;
+
         public bool Add(string name)
         {
             if (ItemByName(name) != null) return false;
-            Items.Add(new Category { ID = (Count + 1).ToString(CultureInfo.InvariantCulture), Name = name, Symbol = Count });
+            Items.Add(new Category { ID = (++lastId).ToString(CultureInfo.InvariantCulture), Name = name, Symbol = Count });
             return true;
         }
 

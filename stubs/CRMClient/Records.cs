@@ -64,6 +64,7 @@ namespace CRMClient
         private bool Filter(IEnumerable<DataRow> found, bool useCurrentQuery)
         {
             rows = found.Where(row => !useCurrentQuery || rows.Contains(row)).ToList();
+            SortOrder = sortOrder;
             position = 0;
             return true;
         }

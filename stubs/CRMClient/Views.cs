@@ -79,7 +79,10 @@ namespace CRMClient
 
         public RecordSet CreateRecordSet(string filterContext) => CreateRecordSet(filterContext, 0);
 
-        /// <summary>The context is "Type:argument" (SetFilter, SetFilterByName, SetFilterDirectSQL, SetFilterByPrimaryKey, SetSortOrder).</summary>
+        /// <summary>
+        /// The context is "Type:argument" (SetFilter, SetFilterByName, SetFilterDirectSQL, SetFilterByPrimaryKey, SetSortOrder),
+        /// or a sort order and a filter such as "SetSortOrder:2,SetFilter:Credit > 1000": the filter is applied, then the sort.
+        /// </summary>
         public RecordSet CreateRecordSet(string filterContext, int cursorMode)
         {
             RecordSet recordSet = CreateRecordSet();
@@ -87,15 +90,19 @@ namespace CRMClient
             {
                 return recordSet;
             }
-            string[] parts = filterContext.Split(new[] { ':' }, 2);
-            switch (parts[0])
+            string[] contexts = filterContext.StartsWith("SetSortOrder:") ? filterContext.Split(new[] { ',' }, 2) : new[] { filterContext };
+            foreach (string context in Enumerable.Reverse(contexts))
             {
-                case "SetSortOrder": recordSet.SortOrder = int.Parse(parts[1]); break;
-                case "SetFilter": recordSet.SetFilter(parts[1], false); break;
-                case "SetFilterByName": recordSet.SetFilterByName(parts[1], false); break;
-                case "SetFilterDirectSQL": recordSet.SetFilterDirectSQL(parts[1], false); break;
-                case "SetFilterByPrimaryKey": recordSet.SetFilterByPrimaryKey(parts[1]); break;
-                default: throw new ArgumentException("Unknown filter context " + filterContext);
+                string[] parts = context.Split(new[] { ':' }, 2);
+                switch (parts[0])
+                {
+                    case "SetSortOrder": recordSet.SortOrder = int.Parse(parts[1]); break;
+                    case "SetFilter": recordSet.SetFilter(parts[1], false); break;
+                    case "SetFilterByName": if (!recordSet.SetFilterByName(parts[1], false)) recordSet = new RecordSet(this, new DataRow[0]); break;
+                    case "SetFilterDirectSQL": recordSet.SetFilterDirectSQL(parts[1], false); break;
+                    case "SetFilterByPrimaryKey": recordSet.SetFilterByPrimaryKey(parts[1]); break;
+                    default: throw new ArgumentException("Unknown filter context " + filterContext);
+                }
             }
             return recordSet;
         }

@@ -81,21 +81,17 @@ public class DayOfWeekMask : EnumIntBase
     {}
 
     /// <summary>
-    /// Only single-day values are matched. A combined mask such as 34, or 0 for no day, throws
-    /// ArgumentOutOfRangeException, so combined masks cannot be passed through this method.
+    /// A single day returns its shared static instance; a mask of several days from 1 to 127
+    /// returns their combination. 0 for no day, or any other id, throws ArgumentOutOfRangeException.
     /// </summary>
     internal static DayOfWeekMask GetFromInt(int id)
     {
-        return id switch
+        if (id is < 1 or > 127)
         {
-            1 => Sunday,
-            2 => Monday,
-            4 => Tuesday,
-            8 => Wednesday,
-            16 => Thursday,
-            32 => Friday,
-            64 => Saturday,
-            _ => throw new System.ArgumentOutOfRangeException()
-        };
+            throw new System.ArgumentOutOfRangeException();
+        }
+
+        var days = new[] { Sunday, Monday, Tuesday, Wednesday, Thursday, Friday, Saturday }.Where(day => (id & day.id) != 0).ToArray();
+        return days.Length == 1 ? days[0] : new DayOfWeekMask(days);
     }
 }

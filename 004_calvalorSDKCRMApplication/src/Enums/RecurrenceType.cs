@@ -85,5 +85,5 @@ public class RecurrenceType : EnumIntBase
     /// <summary>
     /// Jährliche Wiederholung spezieller Art
     /// </summary>
-    public static RecurrenceType YearlyNth { get; } = new (0x20, "Jährliche Wiederholung spezieller Art");
+    public static RecurrenceType YearlyNth { get; } = new (5, "Jährliche Wiederholung spezieller Art");
 }

@@ -120,7 +120,7 @@ namespace calvalor.SDK.CRMApplication.Factory
             map["DataCollection_Type"] = typeof(calvalor.SDK.CRMApplication.DataCollection).ToHostType();
             map["DataItem_Type"] = typeof(calvalor.SDK.CRMApplication.DataItem).ToHostType();
             map["DialogForm_Type"] = typeof(calvalor.SDK.CRMApplication.DialogForm).ToHostType();
-            // This is the only type taken from the Dialog namespace rather than Classes.
+            // This is the only type taken from the Dialog namespace; the others come from the root, Classes or Enums namespace.
             map["DialogEventArgs_Type"] = typeof(calvalor.SDK.CRMApplication.Dialog.DialogEventArgs).ToHostType();
             map["DocMngr_Type"] = typeof(calvalor.SDK.CRMApplication.DocMngr).ToHostType();
             map["EmailTool_Type"] = typeof(calvalor.SDK.CRMApplication.EmailTool).ToHostType();
