@@ -78,6 +78,7 @@ namespace Calvalor.Tests
             Assert.Equal(3, helper.executeScalar(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
             Assert.Equal("Bob", helper.executeScalar(CLType.@string, "SELECT [Name] FROM [Scalars] WHERE [ID] = 2"));
             Assert.Equal(3, await (Task<int>)await helper.executeScalarAsync(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
+            Assert.Same(CLType.date, CLType.GetFromKey(CLType.date.key));
         }
 
         [Fact]

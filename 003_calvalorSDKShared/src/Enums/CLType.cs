@@ -93,14 +93,15 @@ namespace calvalor.SDK.Shared.Enums
         internal static CLType? GetFromKey(string key)
         {
             // This matches the property names through nameof, which drops the @, so the accepted
-            // keys are "string", "number", "date" and "boolean", case-sensitive. Anything else,
+            // keys are "string", "number", "date" and "boolean", case-sensitive, plus the date
+            // instance's own key "Date". Anything else,
             // null included, throws ArgumentOutOfRangeException, so despite the nullable return
             // type this never returns null.
             return key switch
             {
                 nameof(@string) => @string,
                 nameof(number) => number,
-                nameof(date) => date,
+                nameof(date) or "Date" => date,
                 nameof(boolean) => boolean,
                 _ => throw new ArgumentOutOfRangeException()
             };
