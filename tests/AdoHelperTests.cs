@@ -77,7 +77,8 @@ namespace Calvalor.Tests
             Assert.Equal(3, helper.executeScalar<int>("SELECT COUNT(*) FROM [Scalars]"));
             Assert.Equal(3, helper.executeScalar(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
             Assert.Equal("Bob", helper.executeScalar(CLType.@string, "SELECT [Name] FROM [Scalars] WHERE [ID] = 2"));
-            Assert.Equal(3, await (Task<int>)await helper.executeScalarAsync(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
+            Assert.Equal(3, await helper.executeScalarAsync(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
+            Assert.Equal("12.50", await helper.executeScalarAsync(CLType.@string, command));
             Assert.Same(CLType.date, CLType.GetFromKey(CLType.date.key));
         }
 

@@ -179,14 +179,17 @@ namespace calvalor.SDK.ADO
     [Calvalor.Scripting.SDKCore.SDKIgnore]
     public async Task<object?> executeScalarAsync(CLType type, ADOSqlCommandTS adoSqlCommand, string format = "")
     {
-      // Nothing is awaited here, so the provider's result is returned as the object and Prepare()
-      // is disposed as soon as the provider call returns. The generic overload prepares the
-      // command again itself.
+      // The provider returns the generic overload's task; it is awaited inside the using block and
+      // its result is returned. The generic overload prepares the command again itself.
       using (adoSqlCommand.Prepare())
-        return Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
+      {
+        Task task = (Task) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
         {
           ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
         }, new object[2]{ (object) adoSqlCommand, (object) format });
+        await task;
+        return task.GetType().GetProperty("Result").GetValue(task);
+      }
     }
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalarAsync} ersetzt wurde.")]
@@ -205,10 +208,15 @@ namespace calvalor.SDK.ADO
     /// argument array has to match the generic overload's parameter list in order.
     /// </summary>
     [Calvalor.Scripting.SDKCore.SDKIgnore]
-    public async Task<object?> executeScalarAsync(CLType type, string command, string format = "") => Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
+    public async Task<object?> executeScalarAsync(CLType type, string command, string format = "")
     {
-      ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
-    }, new object[2]{ (object) command, (object) format });
+      Task task = (Task) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
+      {
+        ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
+      }, new object[2]{ (object) command, (object) format });
+      await task;
+      return task.GetType().GetProperty("Result").GetValue(task);
+    }
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalar} ersetzt wurde.")]
     [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
@@ -355,7 +363,10 @@ namespace calvalor.SDK.ADO
       // hasError is checked first, so a failed query returns null even when some record set came
       // back.
       if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
+      {
+        recordSet?.Dispose();
         return null;
+      }
       // On success the record set is not disposed here, because the returned record depends on it.
       // Ownership passes to the record, whose dispose hook releases the set; the script has to
       // dispose the record.
@@ -374,7 +385,10 @@ namespace calvalor.SDK.ADO
       {
         Calvalor.ADO.ADORecordSet recordSet = this.instance.GetRecordSet(adoSqlCommand.Instance, ignoreSchema ?? true);
         if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
+        {
+          recordSet?.Dispose();
           return null;
+        }
         ADORecordTS adoRecord = new ADORecordTS(recordSet.CurrentRecord);
         adoRecord.AddDisposeHook(() => recordSet.Dispose());
         return adoRecord;
@@ -388,7 +402,10 @@ namespace calvalor.SDK.ADO
     {
       Calvalor.ADO.ADORecordSet recordSet = await this.instance.GetRecordSetAsync(command, ignoreSchema ?? true);
       if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
+      {
+        recordSet?.Dispose();
         return null;
+      }
       ADORecordTS adoRecord = new ADORecordTS(recordSet.CurrentRecord);
       adoRecord.AddDisposeHook(() => recordSet.Dispose());
       return adoRecord;
@@ -400,7 +417,10 @@ namespace calvalor.SDK.ADO
       {
         Calvalor.ADO.ADORecordSet recordSet = await this.instance.GetRecordSetAsync(adoSqlCommand.Instance, ignoreSchema ?? true);
         if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
+        {
+          recordSet?.Dispose();
           return null;
+        }
         ADORecordTS adoRecord = new ADORecordTS(recordSet.CurrentRecord);
         adoRecord.AddDisposeHook(() => recordSet.Dispose());
         return adoRecord;
