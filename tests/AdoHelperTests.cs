@@ -41,8 +41,10 @@ namespace Calvalor.Tests
             helper.testConnection();
             Assert.True(helper.Instance.BeginTransaction());
             Assert.StartsWith("16.", helper.serverVersion);
-            Assert.Equal($"127.0.0.1,{sql.Port}", helper.databaseName);
+            Assert.Equal("Tests", helper.databaseName);
+            Assert.DoesNotContain("secret", helper.Instance.Connection.ConnectionString);
             Assert.True(helper.Instance.RollbackTransaction());
+            Assert.StartsWith("16.", helper.serverVersion);
 
             ADOHelperTS copy = helper.createNewInstance();
             Assert.NotSame(helper.Instance, copy.Instance);
@@ -75,6 +77,7 @@ namespace Calvalor.Tests
             Assert.Equal(12.5m, await helper.executeScalarAsync<decimal>(command));
             Assert.Equal("12.500", helper.executeScalar<string>(command, "0.000"));
             Assert.Equal(3, helper.executeScalar<int>("SELECT COUNT(*) FROM [Scalars]"));
+            Assert.Equal(3d, helper.executeScalar<double>("SELECT COUNT(*) FROM [Scalars]"));
             Assert.Equal(3, helper.executeScalar(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
             Assert.Equal("Bob", helper.executeScalar(CLType.@string, "SELECT [Name] FROM [Scalars] WHERE [ID] = 2"));
             Assert.Equal(3, await helper.executeScalarAsync(CLType.number, "SELECT COUNT(*) FROM [Scalars]"));
@@ -130,6 +133,7 @@ namespace Calvalor.Tests
             ADORecordSetTS records = helper.getRecordSet("SELECT * FROM [Edits]", false);
 
             Assert.Equal("ID", records.primaryKeyFldName);
+            Assert.Equal("ID", helper.getRecordSet("SELECT * FROM [Edits]\nWHERE [ID] > 0", false).primaryKeyFldName);
             Assert.Equal(new object[] { "ID", "Name", "Amount", "Born", "Active", "Data" }, (object[])records.fieldList);
             ADOViewConfigTS config = records.viewConfig;
             Assert.Equal(6, config.fldCount);
@@ -148,7 +152,10 @@ namespace Calvalor.Tests
             Assert.Equal(99m, helper.executeScalar<decimal>("SELECT [Amount] FROM [Edits] WHERE [Name] = 'Bob'"));
 
             Assert.True(helper.getRecordSet("SELECT * FROM [Edits] WHERE [Name] = 'Cy'", false).currentRecord.delete());
+            ADORecordTS gone = helper.getRecordSet("SELECT * FROM [Edits] WHERE [Name] = 'Ada'", false).currentRecord;
             Assert.True(await helper.getRecordSet("SELECT * FROM [Edits] WHERE [Name] = 'Ada'", false).currentRecord.deleteAsync());
+            gone.setContentsByName("Amount", 1m);
+            Assert.False(gone.save());
             Assert.Equal(new[] { "Bob", "Dee" }, helper.getRecordSet("SELECT [Name] FROM [Edits] ORDER BY [Name]").Select(r => r.getContentsByName("Name")));
         }
 
@@ -157,11 +164,12 @@ namespace Calvalor.Tests
         {
             ADOHelperTS helper = sql.Helper();
             helper.executeCommandRaw("DROP TABLE IF EXISTS [Keys]");
-            helper.executeCommandRaw("CREATE TABLE [Keys] ([Key] UNIQUEIDENTIFIER PRIMARY KEY NOT NULL, [Text] NVARCHAR(20))");
+            helper.executeCommandRaw("CREATE TABLE [Keys] ([Key] UNIQUEIDENTIFIER PRIMARY KEY NOT NULL, [Text] NVARCHAR(20), [Rate] DECIMAL(18,6))");
             ADORecordSetTS records = helper.getRecordSet("SELECT * FROM [Keys]", false);
 
             ADORecordTS added = records.newRecord();
             added.setContentsByName("Text", "given");
+            added.setContentsByName("Rate", 0.123456m);
             Assert.True(added.save());
 
             Guid key = added.getContentsValueByName<Guid>("Key");
@@ -169,6 +177,7 @@ namespace Calvalor.Tests
             var command = new ADOSqlCommandTS("SELECT [Text] FROM [Keys] WHERE [Key] = @key");
             command.parameters.addWithValue("@key", SqlDbType.uniqueidentifier, key);
             Assert.Equal("given", helper.executeScalar<string>(command));
+            Assert.Equal(0.123456m, helper.executeScalar<decimal>("SELECT [Rate] FROM [Keys]"));
             Assert.Equal(key, (Guid)helper.getFirstRecord("SELECT * FROM [Keys]").getContentsValueByName<ADOCombitGuid>("Key"));
         }
 
@@ -185,6 +194,8 @@ namespace Calvalor.Tests
             Assert.True(helper.RollbackTransaction("afterAda"));
             Assert.True(helper.CommitTransaction());
             Assert.Equal(0, helper.GetTransactionCount());
+            Assert.Equal(2, helper.ExecuteScalar<int>("SELECT COUNT(*) FROM [Transactions]"));
+            Assert.Equal(-1, helper.ExecuteCommandRawTransaction("DELETE FROM [Transactions]; SELEKT nothing"));
             Assert.Equal(2, helper.ExecuteScalar<int>("SELECT COUNT(*) FROM [Transactions]"));
 
             Assert.True(await helper.BeginTransactionAsync());
@@ -228,6 +239,10 @@ namespace Calvalor.Tests
 
             Assert.Equal(1, helper.executeScalar<int>("SELECT 1"));
             Assert.False(helper.hasError);
+
+            var unreachable = new ADOHelperTS(ADOConnectionBuilderTS.fromConnectionString("Data Source=127.0.0.1,1;User ID=sa;Password=secret;Connect Timeout=1"));
+            Assert.Null(unreachable.getRecordSet("SELECT 1"));
+            Assert.True(unreachable.hasError);
         }
         [Fact]
         public void PicksRowsInTheSelectionDialog()

@@ -194,8 +194,8 @@ namespace Calvalor.ADO.Core
                     builder.Password = this.Password ?? String.Empty;
                 }
                 
-                // Keeps the password in the connection's ConnectionString after it is opened.
-                builder.PersistSecurityInfo = true;
+                // Drops the password from the connection's ConnectionString once it is opened.
+                builder.PersistSecurityInfo = false;
                 builder.MultipleActiveResultSets = false;
                 builder.Pooling = true;
 

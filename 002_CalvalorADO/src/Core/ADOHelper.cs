@@ -63,9 +63,9 @@ public class ADOHelper
 	private SqlTransaction transaction;
 
 
-	public string ServerVersion => _sqlConnection?.ServerVersion;
-	public string DatabaseName => _sqlConnection?.DataSource;
-	public string InstanceName => _sqlConnection?.DataSource;
+	public string ServerVersion => Connection?.ServerVersion;
+	public string DatabaseName => Connection?.Database;
+	public string InstanceName => Connection?.DataSource;
 	public string UserName => _sqlConnection?.Credential?.UserId;
 
 	public event SqlInfoMessageEventHandler SqlInfoMessage;
@@ -512,6 +512,11 @@ public class ADOHelper
 				ExecutionMode = ADOExecutionMode.Transaction;
 				long result =
 					await InternalExecuteCommandRawAsync(adoSqlCommand, cancellationToken, sqlTransaction);
+				if (HasError) {
+					await sqlTransaction.RollbackAsync();
+					return result;
+				}
+
 				await sqlTransaction.CommitAsync();
 				return result;
 			}
@@ -543,6 +548,11 @@ public class ADOHelper
 			try {
 				ExecutionMode = ADOExecutionMode.Transaction;
 				long result = InternalExecuteCommandRaw(adoSqlCommand, sqlTransaction);
+				if (HasError) {
+					sqlTransaction.Rollback();
+					return result;
+				}
+
 				sqlTransaction.Commit();
 				return result;
 			}
@@ -605,7 +615,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -637,7 +647,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -671,7 +681,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -705,7 +715,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -763,7 +773,9 @@ public class ADOHelper
 
 		if (dataRow.RowState == DataRowState.Deleted) {
 			using SqlCommand command = GetDeleteCommand(viewConfig, dataRow);
-			await RunDataRowChangesAsync(command, cancellationToken);
+			if (!await RunDataRowChangesAsync(command, cancellationToken)) {
+				return false;
+			}
 		}
 		else {
 			DataColumn primaryKeyColumn = dataRow.Table.PrimaryKey[0];
@@ -784,7 +796,9 @@ public class ADOHelper
 				changeList = GetUpdateChangeList(dataRow);
 				if (changeList?.Count > 0) {
 					using SqlCommand command = GetUpdateCommand(viewConfig, dataRow, changeList);
-					await RunDataRowChangesAsync(command, cancellationToken);
+					if (!await RunDataRowChangesAsync(command, cancellationToken)) {
+						return false;
+					}
 				}
 			}
 		}
@@ -806,7 +820,9 @@ public class ADOHelper
 
 		if (dataRow.RowState == DataRowState.Deleted) {
 			using SqlCommand command = GetDeleteCommand(viewConfig, dataRow);
-			RunDataRowChanges(command);
+			if (!RunDataRowChanges(command)) {
+				return false;
+			}
 		}
 		else {
 			DataColumn primaryKeyColumn = dataRow.Table.PrimaryKey[0];
@@ -826,7 +842,9 @@ public class ADOHelper
 				changeList = GetUpdateChangeList(dataRow);
 				if (changeList?.Count > 0) {
 					using SqlCommand command = GetUpdateCommand(viewConfig, dataRow, changeList);
-					RunDataRowChanges(command);
+					if (!RunDataRowChanges(command)) {
+						return false;
+					}
 				}
 			}
 		}
@@ -1107,7 +1125,7 @@ public class ADOHelper
 		string value = string.Empty;
 		for (int i = group.Index; i < command.Length; i++) {
 			char c = command[i];
-			if (c != ' ' && c != ';') {
+			if (!char.IsWhiteSpace(c) && c != ';') {
 				value += c;
 			}
 			else {
@@ -1211,7 +1229,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -1263,7 +1281,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -1334,7 +1352,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -1403,7 +1421,7 @@ public class ADOHelper
 		}
 		finally {
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -1584,15 +1602,15 @@ public class ADOHelper
 		}
 
 		if (t == typeof(short) || t == typeof(ushort) || t == typeof(short)) {
-			return Convert.ToInt16(value).ToString(info);
+			return ((IFormattable)value).ToString(null, info);
 		}
 
 		if (t == typeof(int) || t == typeof(uint) || t == typeof(int)) {
-			return Convert.ToInt32(value).ToString(info);
+			return ((IFormattable)value).ToString(null, info);
 		}
 
 		if (t == typeof(long) || t == typeof(ulong) || t == typeof(long)) {
-			return Convert.ToInt64(value).ToString(info);
+			return ((IFormattable)value).ToString(null, info);
 		}
 
 		if (t == typeof(bool)) {
@@ -1762,7 +1780,7 @@ public class ADOHelper
 			}
 
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -1813,7 +1831,7 @@ public class ADOHelper
 			}
 
 			if (ExecutionMode != ADOExecutionMode.Transaction) {
-				Connection.Dispose();
+				_sqlConnection?.Dispose();
 			}
 		}
 
@@ -1859,7 +1877,7 @@ public class ADOHelper
 			sqlConnection = new SqlConnection {
 				FireInfoMessageEventOnUserErrors = false,
 			};
-			sqlConnection.InfoMessage += SqlInfoMessage;
+			sqlConnection.InfoMessage += (sender, e) => SqlInfoMessage?.Invoke(sender, e);
 		}
 
 		if (IsConnectionOpen(sqlConnection)) {

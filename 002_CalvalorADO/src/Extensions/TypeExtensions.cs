@@ -19,6 +19,6 @@ namespace Calvalor.ADO.Extensions
 	              typeof(DateTimeOffset),
 	              typeof(TimeSpan),
 	              typeof(Guid)
-              }.Contains(type) || (Convert.GetTypeCode(type) != TypeCode.Object);
+              }.Contains(type) || (Type.GetTypeCode(type) != TypeCode.Object);
 	}
 }

@@ -59,11 +59,11 @@ namespace Calvalor.ADO.Core.Classes
         public override string ToString()
         {
             string ret = "";
-            // Parts that are null or whitespace are left out with their dot, e.g. "db..t" parses
-            // to database "db", schema "" and table "t" and prints back as "db.t".
+            // Leading parts that are null or whitespace are left out with their dot; an empty part
+            // after a given one keeps its dot, e.g. "db..t" prints back as "db..t".
             ret += (String.IsNullOrWhiteSpace(Server) ? "" : Server + ".");
-            ret += (String.IsNullOrWhiteSpace(Database) ? "" : Database + ".");
-            ret += (String.IsNullOrWhiteSpace(Schema) ? "" : Schema + ".");
+            ret += (String.IsNullOrWhiteSpace(Database) ? (ret == "" ? "" : ".") : Database + ".");
+            ret += (String.IsNullOrWhiteSpace(Schema) ? (ret == "" ? "" : ".") : Schema + ".");
             ret += Table;
             return ret;
         }

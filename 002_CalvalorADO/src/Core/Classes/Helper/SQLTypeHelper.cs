@@ -25,7 +25,7 @@ namespace Calvalor.ADO.Core.Classes.Helper
             typeMap[typeof(Byte)] = SqlDbType.TinyInt;
             typeMap[typeof(Double)] = SqlDbType.Float;
             typeMap[typeof(Int32)] = SqlDbType.Int;
-            typeMap[typeof(Decimal)] = SqlDbType.Money;
+            typeMap[typeof(Decimal)] = SqlDbType.Decimal;
             typeMap[typeof(Single)] = SqlDbType.Real;
             typeMap[typeof(Int16)] = SqlDbType.SmallInt;
             typeMap[typeof(Object)] = SqlDbType.Variant;

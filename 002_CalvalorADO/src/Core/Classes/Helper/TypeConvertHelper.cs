@@ -65,11 +65,11 @@ namespace Calvalor.ADO.Core.Classes.Helper
                 // rounded, e.g. 2.5 to 2.
                 value = Convert.ToDecimal(value);
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(double)) && (valueType == typeof(decimal) || valueType == typeof(float)))
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(double)) && targetTask)
             {
                 value = Convert.ToDouble(value);
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(float)) && (valueType == typeof(decimal) || valueType == typeof(double)))
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(float)) && targetTask)
             {
                 value = Convert.ToSingle(value);
             }
