@@ -23,7 +23,7 @@ namespace Calvalor.Tests
             ADOHelperTS helper = sql.Helper();
             helper.executeCommandRaw($"DROP TABLE IF EXISTS [{table}]");
             helper.executeCommandRaw($"CREATE TABLE [{table}] ([ID] INTEGER PRIMARY KEY AUTOINCREMENT, [Name] NVARCHAR(50) NOT NULL DEFAULT 'nobody', " +
-                                     "[Amount] DECIMAL(10,2), [Born] DATETIME, [Active] BIT, [Data] VARBINARY(100))");
+                                     "[Amount] DECIMAL(10,2), [Born] DATETIME, [Active] BIT DEFAULT 1, [Data] VARBINARY(100))");
             helper.executeCommandRaw($"INSERT INTO [{table}] ([Name], [Amount], [Born], [Active], [Data]) VALUES " +
                                      "('Ada', 12.5, '1815-12-10 00:00:00', 1, x'0102'), ('Bob', 3, '1990-01-02 03:04:05', 0, NULL), ('Cy', NULL, NULL, NULL, NULL)");
             return helper;
@@ -99,6 +99,12 @@ namespace Calvalor.Tests
             Assert.Equal("Bob", records.currentRecord.getContentsByName("Name"));
             Assert.True(records.moveFirst());
             Assert.Equal(new[] { "Ada", "Bob", "Cy" }, records.Select(r => r.getContentsByName("Name")));
+            records.Instance.Sort("Name DESC");
+            Assert.Equal(new[] { "Cy", "Bob", "Ada" }, records.Select(r => r.getContentsByName("Name")));
+            records.currentRecord.setContentsByName("Name", "Cy\nJr");
+            string csv = Path.GetTempFileName();
+            Assert.True(records.Instance.ExportToCSV(csv, "\r\n", ",", new List<string> { "ID", "Name" }));
+            Assert.Equal("ID,Name\r\n3,\"Cy\nJr\"\r\n2,Bob\r\n1,Ada", File.ReadAllText(csv));
 
             ADORecordTS first = await helper.getFirstRecordAsync("SELECT * FROM [Rows] ORDER BY [ID]");
             Assert.Equal(12.5m, first.getContentsValueByName<decimal>("Amount"));
@@ -109,6 +115,7 @@ namespace Calvalor.Tests
             Assert.Equal(new byte[] { 1, 2 }, first.Instance().GetContentsValueByName<byte[]>("Data"));
             TryResult<int> tried = first.tryGetContentsValueByName<int>("Name");
             Assert.False(tried.isSuccessful);
+            Assert.False(first.tryGetContentsValueByName<string>("Missing").isSuccessful);
             Assert.True(first.tryGetStringContentsValueByName("Name").isSuccessful);
             first.dispose();
 
@@ -139,6 +146,7 @@ namespace Calvalor.Tests
             Assert.Equal(6, config.fldCount);
             ADOFieldTS name = config.fldList.Single(f => f.name == "Name");
             Assert.Equal((50L, false, "nobody"), (name.len, name.isNullable, name.defaultValue));
+            Assert.Equal("1", config.fldList.Single(f => f.name == "Active").defaultValue);
             Assert.True(config.primaryKeyFld.isIdentity);
 
             ADORecordTS added = records.newRecord();
@@ -179,6 +187,11 @@ namespace Calvalor.Tests
             Assert.Equal("given", helper.executeScalar<string>(command));
             Assert.Equal(0.123456m, helper.executeScalar<decimal>("SELECT [Rate] FROM [Keys]"));
             Assert.Equal(key, (Guid)helper.getFirstRecord("SELECT * FROM [Keys]").getContentsValueByName<ADOCombitGuid>("Key"));
+
+            helper.executeCommandRaw("DROP TABLE IF EXISTS [Numbers]");
+            helper.executeCommandRaw("CREATE TABLE [Numbers] ([No] INT PRIMARY KEY NOT NULL, [Text] NVARCHAR(20))");
+            Assert.True(new ADORecordTS(helper.getRecordSet("SELECT * FROM [Numbers]", false).Instance.NewRecord(new { No = 7, Text = "seven" })).save());
+            Assert.Equal("seven", helper.executeScalar<string>("SELECT [Text] FROM [Numbers] WHERE [No] = 7"));
         }
 
         [Fact]
@@ -256,6 +269,10 @@ namespace Calvalor.Tests
             Assert.Equal(new[] { "Ada", "Cy" }, several.Select(r => r.getContentsByName("Name")));
 
             Assert.Null(WithDialog(dialog => ((Button)dialog.CancelButton).PerformClick(), () => records.dialogSelectRecord("Cancel")));
+
+            ADORecordSetTS none = WithDialog(dialog => Choose(dialog), () => records.dialogSelectRecordMultiple("Pick none"));
+            none.Instance.Sort("Name");
+            Assert.Equal(0, none.recCount);
         }
 
         private static void Choose(ADORecordSelectDialog dialog, params int[] rows)

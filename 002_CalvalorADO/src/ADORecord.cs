@@ -86,7 +86,7 @@ namespace Calvalor.ADO
         {
             row = RecordSet.CurrentRecord.row;
 
-            // Stays null if the read fails, so the conversion below still runs on null.
+            // A failed read is stored and rethrown, so the conversion below never runs on it.
             object value = null!;
             try
             {
@@ -95,6 +95,7 @@ namespace Calvalor.ADO
             catch (Exception e)
             {
                 RecordSet?.SetLastError(e);
+                throw;
             }
 
             // Conversion errors are not caught here and reach the public wrappers, which store

@@ -151,7 +151,7 @@ namespace Calvalor.ADO
 
                 if (record.RecordSet.ViewConfig?.PrimaryKeyFld != null)
                 {
-                    if (!includePrimaryKey && record.RecordSet.ViewConfig.PrimaryKeyFld.Name == fieldName)
+                    if (!includePrimaryKey && comparer.Equals(record.RecordSet.ViewConfig.PrimaryKeyFld.Name, fieldName))
                     {
                         continue;
                     }

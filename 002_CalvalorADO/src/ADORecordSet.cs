@@ -255,7 +255,7 @@ namespace Calvalor.ADO
             if(recordBase!=null)
             {
                 // Object values are filled in before the row is added to the table.
-                FillRecordSetWithObject(row, recordBase, primaryKeyNotSet);
+                FillRecordSetWithObject(row, recordBase, ref primaryKeyNotSet);
             }
 
             InternalDataTable.Rows.Add(row);
@@ -266,7 +266,7 @@ namespace Calvalor.ADO
             return new ADORecord(row, this, primaryKeyNotSet);
         }
 
-        private void FillRecordSetWithObject(System.Data.DataRow row, object recordBase, bool primaryKeyNotSet)
+        private void FillRecordSetWithObject(System.Data.DataRow row, object recordBase, ref bool primaryKeyNotSet)
         {
             foreach (var prop in recordBase.GetType().GetProperties())
             {
@@ -321,8 +321,7 @@ namespace Calvalor.ADO
                         }
                         else
                         {
-                            // This assignment changes only the local parameter, not the flag set
-                            // by CreateNewRecord.
+                            // The object supplies the key, so the flag of CreateNewRecord is cleared.
                             primaryKeyNotSet = false;
                         }
                     }
@@ -432,9 +431,19 @@ namespace Calvalor.ADO
         /// </summary>
         public void Sort(string sortString)
         {
-            // Sets only the sort of the default view; the cursor and enumeration walk
-            // InternalDataTable.Rows in their stored order.
+            if (InternalDataTable == null)
+            {
+                return;
+            }
+            // The rows are copied in the order of the sorted view with their states, so the
+            // cursor and enumeration walk them sorted.
             InternalDataTable.DefaultView.Sort = sortString;
+            var sortedTable = InternalDataTable.Clone();
+            foreach (System.Data.DataRowView rowView in InternalDataTable.DefaultView)
+            {
+                sortedTable.ImportRow(rowView.Row);
+            }
+            InternalDataTable = sortedTable;
         }
 
 
@@ -459,10 +468,9 @@ namespace Calvalor.ADO
                 {
                     fieldSeparator = ",";
                 }
-                if (string.IsNullOrWhiteSpace(lineSeperator))
+                if (string.IsNullOrEmpty(lineSeperator))
                 {
-                    // A whitespace-only line separator would be invisible, so it falls back to the
-                    // system newline.
+                    // An empty line separator falls back to the system newline.
                     lineSeperator = Environment.NewLine;
                 }
 
@@ -524,17 +532,17 @@ namespace Calvalor.ADO
 
         /// <summary>
         /// Doubles each delimiter, then quotes the text when it holds the separator, line end or
-        /// delimiter; a"b becomes "a""b". Whitespace-only text is returned unchanged.
+        /// delimiter or a line break; a"b becomes "a""b". Empty text is returned unchanged.
         /// </summary>
         private string EscapeTextForCSV(string text, string lineSeperator, string fieldSeperator, string textDelimiter)
         {
-            if (string.IsNullOrWhiteSpace(text) == false)
+            if (string.IsNullOrEmpty(text) == false)
             {
                 // Text-Begrenzer innerhalb der Felder mit TD ersetzen
                 text = text.Replace(textDelimiter, $"{textDelimiter}{textDelimiter}");
 
                 // Text in Anführungszeichen setzen, wenn das Trennzeichen, der Text-Begrenzer oder Zeilenende im Text vorkommt
-                if (text.Contains(fieldSeperator) || text.Contains(lineSeperator) || text.Contains(textDelimiter))
+                if (text.Contains(fieldSeperator) || text.Contains(lineSeperator) || text.Contains(textDelimiter) || text.Contains("\n") || text.Contains("\r"))
                 {
                     text = ($"{textDelimiter}{text}{textDelimiter}");
                 }

@@ -245,6 +245,11 @@ namespace Calvalor.ADO
                 return "null";
             }
 
+            if (sqlParameter.Value is byte[] bytes)
+            {
+                return "0x" + BitConverter.ToString(bytes).Replace("-", "");
+            }
+
             switch (sqlParameter.SqlDbType)
             {
                 case System.Data.SqlDbType.Char:
@@ -269,6 +274,7 @@ namespace Calvalor.ADO
                         return "'" + Convert.ToDateTime(sqlParameter.Value).ToString("yyyyMMdd").Replace("'", "''") + "'";
                     }
                 case System.Data.SqlDbType.DateTime:
+                case System.Data.SqlDbType.SmallDateTime:
                     {
                         return "'" + Convert.ToDateTime(sqlParameter.Value).ToString("yyyyMMdd HH:mm:ss").Replace("'", "''") + "'";
                     }
@@ -300,7 +306,6 @@ namespace Calvalor.ADO
                 case System.Data.SqlDbType.Binary:
                 case System.Data.SqlDbType.Image:
                 case System.Data.SqlDbType.Int:
-                case System.Data.SqlDbType.SmallDateTime:
                 case System.Data.SqlDbType.SmallInt:
                 case System.Data.SqlDbType.Timestamp:
                 case System.Data.SqlDbType.TinyInt:

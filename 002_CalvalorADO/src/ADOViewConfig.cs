@@ -96,22 +96,29 @@ namespace Calvalor.ADO
                         targetField.DefaultValue = string.IsNullOrWhiteSpace(dataBaseColumnDefault) == true ? null : dataBaseColumnDefault;
                         if(targetField.DefaultValue is object)
                         {
-                            // Strips the wrapping SQL Server adds to defaults: "(N'abc')" becomes
-                            // "abc" and "((0))" becomes "(0", since only one bracket is removed at
-                            // each end.
-                            if (targetField.DefaultValue.StartsWith("("))
+                            // Strips the wrapping SQL Server adds to defaults: "(N'abc')" and "('abc')"
+                            // become "abc" and "((0))" becomes "0"; as many brackets are removed at
+                            // the end as at the start, so "(getdate())" becomes "getdate()".
+                            int brackets = 0;
+                            while (targetField.DefaultValue.StartsWith("("))
                             {
                                 targetField.DefaultValue = targetField.DefaultValue.Substring(1);
+                                brackets++;
                             }
                             if (targetField.DefaultValue.ToLower().StartsWith("n'"))
                             {
                                 targetField.DefaultValue = targetField.DefaultValue.Substring(2);
                             }
+                            else if (targetField.DefaultValue.StartsWith("'"))
+                            {
+                                targetField.DefaultValue = targetField.DefaultValue.Substring(1);
+                            }
                             if (targetField.DefaultValue.EndsWith("')") && targetField.DefaultValue.Length>2)
                             {
                                 targetField.DefaultValue = targetField.DefaultValue.Substring(0, targetField.DefaultValue.Length - 2);
+                                brackets--;
                             }
-                            if (targetField.DefaultValue.EndsWith(")") && targetField.DefaultValue.Length > 1)
+                            while (brackets-- > 0 && targetField.DefaultValue.EndsWith(")") && targetField.DefaultValue.Length > 1)
                             {
                                 targetField.DefaultValue = targetField.DefaultValue.Substring(0, targetField.DefaultValue.Length - 1);
                             }

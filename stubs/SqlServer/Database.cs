@@ -232,7 +232,7 @@ internal sealed class Database : IDisposable
         if (!parameters.ContainsKey("@Owner")) parameters["@Owner"] = null;
         if (!parameters.ContainsKey("@Column")) parameters["@Column"] = null;
         return "SELECT @Catalog AS TABLE_CATALOG, coalesce(@Owner, 'dbo') AS TABLE_SCHEMA, @Table AS TABLE_NAME, name AS COLUMN_NAME, cid + 1 AS ORDINAL_POSITION, " +
-               "CASE WHEN dflt_value IS NULL THEN NULL WHEN dflt_value LIKE '''%' THEN '(N' || dflt_value || ')' ELSE '((' || dflt_value || '))' END AS COLUMN_DEFAULT, " +
+               "CASE WHEN dflt_value IS NULL THEN NULL WHEN dflt_value LIKE '''%' THEN '(' || dflt_value || ')' ELSE '((' || dflt_value || '))' END AS COLUMN_DEFAULT, " +
                "CASE WHEN [notnull] = 1 OR pk > 0 THEN 'NO' ELSE 'YES' END AS IS_NULLABLE, lower(type) AS DATA_TYPE, " +
                "CASE WHEN upper(type) LIKE '%CHAR%' OR upper(type) LIKE '%TEXT%' THEN 'UNICODE' ELSE NULL END AS CHARACTER_SET_NAME " +
                "FROM pragma_table_info(@Table) WHERE @Column IS NULL OR name = @Column ORDER BY cid";
