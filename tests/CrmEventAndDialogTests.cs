@@ -93,6 +93,22 @@ namespace Calvalor.Tests
                 dialog.Tick("refresh");
                 Assert.Equal(new[] { false, true }, clicks);
                 Assert.Equal(1, ticks);
+                form.DefineFct("load", "Load", false, (Func<IScriptObject, DialogEventArgs, Task>)(async (_, e) =>
+                {
+                    await Task.Delay(50).ConfigureAwait(false);
+                    clicks.Add(e.IsRightClicked);
+                }), 1);
+                dialog.Click("load");
+                Assert.Equal(new[] { false, true, false }, clicks);
+                form.AddTimer("fail", 1, (Action<IScriptObject>)(_ => throw new InvalidOperationException()));
+                SynchronizationContext previous = SynchronizationContext.Current;
+                var context = new PostRecorder();
+                SynchronizationContext.SetSynchronizationContext(context);
+                dialog.Tick("fail");
+                SynchronizationContext.SetSynchronizationContext(previous);
+                Assert.Equal(0, context.Posts);
+                dialog.Tick("refresh");
+                Assert.Equal(2, ticks);
 
                 await form.Show();
                 Assert.False(form.IsShowing);
@@ -106,6 +122,14 @@ namespace Calvalor.Tests
             {
                 Registry.ClassesRoot.DeleteSubKeyTree(Registration);
             }
+        }
+
+        /// <summary>Counts what an async void method hands back to its context, such as an exception it let out.</summary>
+        private sealed class PostRecorder : SynchronizationContext
+        {
+            public int Posts;
+
+            public override void Post(SendOrPostCallback callback, object state) => Posts++;
         }
     }
 }

@@ -165,7 +165,7 @@ namespace Calvalor.Tests
             Assert.False(await all.FindRecordByDupeCheckCriteria("1", "Alpha", "Köln"));
             DataItem totals = await all.CalcAggregationValues("Sum(Revenue) AS Total, Count(ID) AS Number");
             Assert.Equal((160.5m, 3), (await totals.GetContentsValueByName<decimal>("Total"), await totals.GetContentsValueByName<int>("Number")));
-            Assert.Equal(3, await (Task<int>)await totals.GetContentsValueByName(CLType.number, "Number"));
+            Assert.Equal(3, await totals.GetContentsValueByName(CLType.number, "Number"));
         }
 
         [Fact]
@@ -205,7 +205,7 @@ namespace Calvalor.Tests
             Record alpha = await records.CurrentRecord;
 
             Assert.Equal(100.5m, await alpha.GetContentsValueByName<decimal>("Revenue"));
-            Assert.Equal(1, await (Task<int>)await alpha.GetContentsValueByName(CLType.number, "ID"));
+            Assert.Equal(1, await alpha.GetContentsValueByName(CLType.number, "ID"));
             Assert.Equal(0, await alpha.GetContentsValueByName<int>("Name"));
             Assert.True(await alpha.SetContentsByName("Revenue", "12.25"));
             Assert.Equal("12.25", await alpha.GetContentsByName("Revenue"));
@@ -251,7 +251,7 @@ namespace Calvalor.Tests
 
             Assert.Equal("Alpha", await form.GetContentsByName("Name"));
             Assert.Equal(100.5m, await form.GetContentsValueByName<decimal>("Revenue"));
-            Assert.Equal("Alpha", await (Task<string>)await form.GetContentsValueByName(CLType.@string, "Name"));
+            Assert.Equal("Alpha", await form.GetContentsValueByName(CLType.@string, "Name"));
             Assert.True(await form.SetContentsByName("Name", "Omega") && await form.SetContentsValueByName("Revenue", "1.5") && await form.Save());
             Assert.Equal("Omega", data.ViewConfigs.Item(1).Table.Rows[0]["Name"]);
             Assert.True(await form.ActivateCardPage("General"));

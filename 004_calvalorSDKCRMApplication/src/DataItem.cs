@@ -48,5 +48,5 @@ public class DataItem : COMInstanceObject
     [SDKIgnore]
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt", false)]
     public async Task<dynamic?> GetContentsValueByName(CLType type, string name)
-        => ExecuteGenericMethodFromTS(this, "GetContentsValueByName", new[] { type.key }, name);
+        => await (dynamic)ExecuteGenericMethodFromTS(this, "GetContentsValueByName", new[] { type.key }, name);
 }

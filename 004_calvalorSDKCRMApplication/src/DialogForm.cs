@@ -153,7 +153,10 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
     public void AddTimer(string name, long seconds, [SDKParam(typeof(Action<DialogForm>))] Action<IScriptObject> action) {
         // Adapts the synchronous callback to a completed Task, so all timer handlers share one
-        // list and are awaited the same way.
+        // list and are awaited the same way. A null callback registers nothing.
+        if(action == null) {
+            return;
+        }
         AddTimer(name, seconds, arg => {
                                     action(arg);
                                     return Task.CompletedTask;
@@ -265,7 +268,7 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
     [EditorBrowsable(EditorBrowsableState.Never)]
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
     public void DefineFct(string name, string tooltip, bool causeCloseDialog, [SDKParam(typeof(Func<DialogForm, DialogEventArgs, Task>))] Func<IScriptObject?, DialogEventArgs, Task> action, long valueOnClose) {
-        DefineFct(name, tooltip, causeCloseDialog, (Action<IScriptObject?, DialogEventArgs>)((df, args) => action(df, args)), valueOnClose);
+        DefineFct(name, tooltip, causeCloseDialog, (Action<IScriptObject?, DialogEventArgs>)((df, args) => action(df, args).Wait()), valueOnClose);
     }
     /// <summary>
     /// Definiert eine Schaltfläche mit einer Funktion im Dialog
@@ -316,8 +319,9 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
     /// <param name="defaultValue">Der Standardwert als Zeichenfolge.</param>
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
     public void DefineVariable(string name, long id, DialogFormVarType type, long length, long precision, string defaultValue) {
-        // A null type is sent to the dialog as Character.
-        var s = (type ?? DialogFormVarType.Character).key;
+        // A null type is sent to the dialog and recorded as Character.
+        type ??= DialogFormVarType.Character;
+        var s = type.key;
         InvokeAction(name, id, s, length, precision, defaultValue);
         // Redefining a name overwrites its recorded type. GetVariableContentsValueByName converts
         // by this record.
@@ -530,6 +534,8 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
             foreach(var timerEventHandler in timerEventHandlerList) {
                 await timerEventHandler(TypeScriptInstance);
             }
+        } catch(Exception e) {
+            log.Error(e, "Fehler bei der Ausführung des Timers {Name}", name);
         } finally {
             _timerSlimShady.Release();
         }
@@ -598,6 +604,7 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
         try {
             if(sink != null) {
                 sink.ExecuteFctEvent -= ExecuteFct;
+                sink.ExecuteFctRightClickEvent -= ExecuteFctRightClick;
                 sink.TimerEventEvent -= TimerEvent;
             }
         } catch(Exception e) {

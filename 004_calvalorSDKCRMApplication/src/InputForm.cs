@@ -153,7 +153,7 @@ namespace calvalor.SDK.CRMApplication
             // Script entry point. type.key picks T and the generic overload is found by the name
             // "GetContentsValueByName", so that method must keep its name. Its conversion errors
             // also come back as default values.
-            return Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this,"GetContentsValueByName", new []{type.key}, new object[] { name });
+            return await (dynamic)Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this,"GetContentsValueByName", new []{type.key}, new object[] { name });
         }
 
         /// <summary>

@@ -122,7 +122,7 @@ namespace calvalor.SDK.CRMApplication
             // Script-side entry point without generics: type.key names the type argument, and the
             // call is dispatched by name to the generic overload above, so conversion and error
             // handling stay in one place.
-            return GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByFormula", new string[1] { type.key }, new object[1] { formula });
+            return await (dynamic)GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByFormula", new string[1] { type.key }, new object[1] { formula });
         }
 
         [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
@@ -146,7 +146,7 @@ namespace calvalor.SDK.CRMApplication
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<dynamic> GetContentsValueByName(CLType type, string name)
         {
-            return GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByName", new string[1] { type.key }, new object[1] { name });
+            return await (dynamic)GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByName", new string[1] { type.key }, new object[1] { name });
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]

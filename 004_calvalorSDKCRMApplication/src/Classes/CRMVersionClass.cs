@@ -21,7 +21,7 @@ public class CRMVersionClass : CRMVersion
     [SDKIgnore]
     internal CRMVersionClass(long version) : base(version)
     {
-        major = (int)(version / 0xFFFF);
+        major = (int)(version / 0x10000);
         // The minor part is the low 16 bits, so it lies in 0 to 65535. For example, 0x0003000A
         // gives 10.
         minor = (int)(version % 0x10000);
