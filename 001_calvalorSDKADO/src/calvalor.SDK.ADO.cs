@@ -182,14 +182,10 @@ namespace calvalor.SDK.ADO
       // The provider returns the generic overload's task; it is awaited inside the using block and
       // its result is returned. The generic overload prepares the command again itself.
       using (adoSqlCommand.Prepare())
-      {
-        Task task = (Task) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
+        return await (dynamic) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
         {
           ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
         }, new object[2]{ (object) adoSqlCommand, (object) format });
-        await task;
-        return task.GetType().GetProperty("Result").GetValue(task);
-      }
     }
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalarAsync} ersetzt wurde.")]
@@ -208,15 +204,10 @@ namespace calvalor.SDK.ADO
     /// argument array has to match the generic overload's parameter list in order.
     /// </summary>
     [Calvalor.Scripting.SDKCore.SDKIgnore]
-    public async Task<object?> executeScalarAsync(CLType type, string command, string format = "")
+    public async Task<object?> executeScalarAsync(CLType type, string command, string format = "") => await (dynamic) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
     {
-      Task task = (Task) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
-      {
-        ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
-      }, new object[2]{ (object) command, (object) format });
-      await task;
-      return task.GetType().GetProperty("Result").GetValue(task);
-    }
+      ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
+    }, new object[2]{ (object) command, (object) format });
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalar} ersetzt wurde.")]
     [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
