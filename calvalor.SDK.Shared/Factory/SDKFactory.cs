@@ -19,7 +19,7 @@ namespace calvalor.SDK.Shared.Factory
             IDictionary<string, object?> map,
             Dictionary<string, object> parameters)
         {
-            AppendModulaHostTypeMap(map);
+            AppendModuleHostTypeMap(map);
         }
 
         private static void AddGlobalSDKHostClasses(
@@ -35,7 +35,7 @@ namespace calvalor.SDK.Shared.Factory
         /// <summary>
         /// Returns the same dictionary it was given, or a new one when none is passed.
         /// </summary>
-        private static IDictionary<string, object?> AppendModulaHostTypeMap(IDictionary<string, object?>? map = null)
+        private static IDictionary<string, object?> AppendModuleHostTypeMap(IDictionary<string, object?>? map = null)
         {
             map ??= new Dictionary<string, object?>();
 
