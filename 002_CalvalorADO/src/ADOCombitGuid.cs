@@ -136,9 +136,9 @@ namespace Calvalor.ADO
             var value = guid.ToString("D");
             value = value.ToLower();
 
-            var copy = "{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}";
+            var format = "{0}{1}{2}{3}{4}{5}{6}{7}{8}{9}";
 
-            var result = string.Format(copy,
+            var result = string.Format(format,
                 value.Substring(6, 2),
                 value.Substring(4, 2),
                 value.Substring(2, 2),
@@ -183,11 +183,11 @@ namespace Calvalor.ADO
             var part4 = string.Format("{0}", combitGuid.Substring(16, 4));
             var part5 = string.Format("{0}", combitGuid.Substring(20, 12));
 
-            var copy = "{0}-{1}-{2}-{3}-{4}";
+            var format = "{0}-{1}-{2}-{3}-{4}";
 
             // ToUpper only changes the text form. The Guid constructor accepts either case, so the
             // result is the same value.
-            var result = string.Format(copy, part1, part2, part3, part4, part5).ToUpper();
+            var result = string.Format(format, part1, part2, part3, part4, part5).ToUpper();
 
             return new Guid(result);
         }

@@ -30,11 +30,11 @@ namespace Calvalor.ADO
             
             // Building a record moves the cursor of the record set to its row, so later reads
             // through CurrentRecord resolve to this row.
-            var indexOf = recordSet.InternalDataTable.Rows.IndexOf(row);
+            var index = recordSet.InternalDataTable.Rows.IndexOf(row);
 
-            if (indexOf != recordSet.CurrentIndex)
+            if (index != recordSet.CurrentIndex)
             {
-                recordSet.CurrentIndex = indexOf;
+                recordSet.CurrentIndex = index;
             }
         }
 
@@ -48,8 +48,7 @@ namespace Calvalor.ADO
             try
             {
                 // Null, DBNull and whitespace-only values all come back as an empty string.
-                var value = (string.IsNullOrWhiteSpace(row[fieldName]?.ToString()) == true ? "" : row[fieldName].ToString());
-                return value;
+                return (string.IsNullOrWhiteSpace(row[fieldName]?.ToString()) == true ? "" : row[fieldName].ToString());
             }
             catch (Exception e)
             {
@@ -72,8 +71,7 @@ namespace Calvalor.ADO
             try
             {
                 // DBNull is turned into a plain null so callers need no DBNull checks.
-                var value = row[fieldName] == DBNull.Value ? null : row[fieldName];
-                return value;
+                return row[fieldName] == DBNull.Value ? null : row[fieldName];
             }
             catch (Exception e)
             {
@@ -87,7 +85,7 @@ namespace Calvalor.ADO
             row = RecordSet.CurrentRecord.row;
 
             // A failed read is stored and rethrown, so the conversion below never runs on it.
-            object value = null!;
+            object value = null;
             try
             {
                 value = row[fieldName] == DBNull.Value ? null : row[fieldName];

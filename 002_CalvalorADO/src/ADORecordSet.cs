@@ -451,13 +451,13 @@ namespace Calvalor.ADO
         /// Exportiert die Datensätze des RecordSets in eine CSV-Datei. Das bedeutet, dass ein klarer Text im angegebenen Pfad bzw. Datei abgelegt wird. 
         /// </summary>
         /// <param name="filePath">Pfad, in dem die exportierte Datei gespeichert wird</param>
-        /// <param name="lineSeperator">Zeichen am Ende eines Datensatzes</param>
+        /// <param name="lineSeparator">Zeichen am Ende eines Datensatzes</param>
         /// <param name="fieldSeparator">Trennzeichen zwischen zwei Feldern. Das Trennzeichen wird immer mit exportiert, auch für leere Felder.</param>
         /// <param name="fieldList">Liste der Felder, die in die CSV ausgegeben werden sollen. Die Feldnamen finden sich in der ersten Zeile wieder.</param>
         /// <returns>
         ///             <para>Im Fehlerfall wird <c>false</c> zurückgegeben und das Exception-Objekt als letzter Fehler im ADOHelper der ADORecordSet-Instanz abgelegt. Bei Erfolg <c>true</c>.</para>
         /// </returns>
-        public bool ExportToCSV(string filePath, string lineSeperator = "\r\n", string fieldSeparator = ",", List<string> fieldList = null)
+        public bool ExportToCSV(string filePath, string lineSeparator = "\r\n", string fieldSeparator = ",", List<string> fieldList = null)
         {
             try
             {
@@ -468,10 +468,10 @@ namespace Calvalor.ADO
                 {
                     fieldSeparator = ",";
                 }
-                if (string.IsNullOrEmpty(lineSeperator))
+                if (string.IsNullOrEmpty(lineSeparator))
                 {
                     // An empty line separator falls back to the system newline.
-                    lineSeperator = Environment.NewLine;
+                    lineSeparator = Environment.NewLine;
                 }
 
                 if (fieldList == null)
@@ -484,7 +484,7 @@ namespace Calvalor.ADO
                 {
                     // Header names pass through the same escaping as values, with the double quote
                     // as text delimiter.
-                    escapedFieldList.Add(EscapeTextForCSV(field, lineSeperator, fieldSeparator, "\""));
+                    escapedFieldList.Add(EscapeTextForCSV(field, lineSeparator, fieldSeparator, "\""));
                 }
 
                 var headRow = string.Join(fieldSeparator, escapedFieldList);
@@ -498,7 +498,7 @@ namespace Calvalor.ADO
                     foreach (var fieldName in fieldList)
                     {
                         var strValue = record.GetContentsByName(fieldName);
-                        strValue = EscapeTextForCSV(strValue, lineSeperator, fieldSeparator, "\"");
+                        strValue = EscapeTextForCSV(strValue, lineSeparator, fieldSeparator, "\"");
 
                         fieldValueList.Add(strValue);
                     }
@@ -512,7 +512,7 @@ namespace Calvalor.ADO
                     using (System.IO.StreamWriter streamWriter = new System.IO.StreamWriter(fileStream))
                     {
                         // No line separator follows the last row.
-                        streamWriter.Write(string.Join(lineSeperator, outputRowList));
+                        streamWriter.Write(string.Join(lineSeparator, outputRowList));
                     }
                 }
                 return true;
@@ -534,7 +534,7 @@ namespace Calvalor.ADO
         /// Doubles each delimiter, then quotes the text when it holds the separator, line end or
         /// delimiter or a line break; a"b becomes "a""b". Empty text is returned unchanged.
         /// </summary>
-        private string EscapeTextForCSV(string text, string lineSeperator, string fieldSeperator, string textDelimiter)
+        private string EscapeTextForCSV(string text, string lineSeparator, string fieldSeparator, string textDelimiter)
         {
             if (string.IsNullOrEmpty(text) == false)
             {
@@ -542,7 +542,7 @@ namespace Calvalor.ADO
                 text = text.Replace(textDelimiter, $"{textDelimiter}{textDelimiter}");
 
                 // Text in Anführungszeichen setzen, wenn das Trennzeichen, der Text-Begrenzer oder Zeilenende im Text vorkommt
-                if (text.Contains(fieldSeperator) || text.Contains(lineSeperator) || text.Contains(textDelimiter) || text.Contains("\n") || text.Contains("\r"))
+                if (text.Contains(fieldSeparator) || text.Contains(lineSeparator) || text.Contains(textDelimiter) || text.Contains("\n") || text.Contains("\r"))
                 {
                     text = ($"{textDelimiter}{text}{textDelimiter}");
                 }

@@ -115,9 +115,9 @@ namespace Calvalor.ADO
                         throw new InvalidOperationException($"Die Eigenschaft 'Method' des Typ '{funcType.Name}' konnte nicht ausgelesen werden.");
                     }
 
-                    var firstParaType = methodInfo.GetParameters().FirstOrDefault()?.ParameterType;
+                    var firstParameterType = methodInfo.GetParameters().FirstOrDefault()?.ParameterType;
 
-                    if (firstParaType != type)
+                    if (firstParameterType != type)
                         continue;
 
                     object? result = null;
@@ -125,12 +125,12 @@ namespace Calvalor.ADO
                     // receives it.
                     if (obj != null)
                     {
-                        var methodInfoInvoke = funcType.GetMethod("Invoke");
-                        if (methodInfoInvoke == null)
+                        var invokeMethod = funcType.GetMethod("Invoke");
+                        if (invokeMethod == null)
                         {
                             throw new InvalidOperationException($"Der Typ '{funcType.Name}' unterstützt die Methode 'Invoke' nicht.");
                         }
-                        result = methodInfoInvoke.Invoke(func, new object[] { obj });
+                        result = invokeMethod.Invoke(func, new object[] { obj });
                     }
                     // This indexer throws if the parameter was removed by name but its delegate
                     // entry is still present.

@@ -40,9 +40,9 @@ namespace Calvalor.ADO
             ErrorCode = errorCode;
         }
 
-        internal ADOSqlException(string message, string formatedMessage, int errorCode, Exception innerException) : base(message, innerException)
+        internal ADOSqlException(string message, string formattedMessage, int errorCode, Exception innerException) : base(message, innerException)
         {
-            FormattedMessage = formatedMessage;
+            FormattedMessage = formattedMessage;
             ErrorCode = errorCode;
         }
 

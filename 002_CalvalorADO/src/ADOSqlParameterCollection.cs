@@ -278,12 +278,12 @@ namespace Calvalor.ADO
 
         protected override void RemoveItem(int index)
         {
-            string? paraName = Items[index].ParameterName;
-            if (!string.IsNullOrWhiteSpace(paraName))
+            string? parameterName = Items[index].ParameterName;
+            if (!string.IsNullOrWhiteSpace(parameterName))
             {
                 // Dictionary.Remove is case-sensitive here, so it only removes the delegate stored
                 // under the exact name.
-                FunctionAssignment.Remove(paraName);
+                FunctionAssignment.Remove(parameterName);
             }
 
             base.RemoveItem(index);

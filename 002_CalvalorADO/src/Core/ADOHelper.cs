@@ -596,9 +596,9 @@ public class ADOHelper
 		CancellationToken cancellationToken, SqlTransaction sqlTransaction)
 	{
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return -1;
 		}
 
@@ -629,9 +629,9 @@ public class ADOHelper
 	private long InternalExecuteCommandRaw(ADOSqlCommand adoSqlCommand, SqlTransaction sqlTransaction)
 	{
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return -1;
 		}
 
@@ -662,9 +662,9 @@ public class ADOHelper
 		string format = "")
 	{
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return default;
 		}
 
@@ -696,9 +696,9 @@ public class ADOHelper
 		CancellationToken cancellationToken, SqlTransaction sqlTransaction, string format = "")
 	{
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return default;
 		}
 
@@ -1083,13 +1083,13 @@ public class ADOHelper
 		string fields = string.Join(", ", fldCol);
 		string fieldsRow = string.Join(", ", fldRow);
 
-		StringBuilder sqlCommand1 = new(declare);
-		sqlCommand1.AppendFormat("Insert Into {0} (", viewConfig.Location);
-		sqlCommand1.AppendFormat("{0} ) ", fields);
-		sqlCommand1.Append(outputDeclare);
-		sqlCommand1.AppendFormat(" VALUES ( {0} ) ", fieldsRow);
-		sqlCommand1.Append(outputSelect);
-		result.CommandText = sqlCommand1.ToString();
+		StringBuilder sqlCommand = new(declare);
+		sqlCommand.AppendFormat("Insert Into {0} (", viewConfig.Location);
+		sqlCommand.AppendFormat("{0} ) ", fields);
+		sqlCommand.Append(outputDeclare);
+		sqlCommand.AppendFormat(" VALUES ( {0} ) ", fieldsRow);
+		sqlCommand.Append(outputSelect);
+		result.CommandText = sqlCommand.ToString();
 
 		if (!primaryKeyNotSet) {
 			SqlParameter primaryKeyParameter = new("@" + primaryField.Name, sqlTypePrimaryField) {
@@ -1200,9 +1200,9 @@ public class ADOHelper
 		ClearLastError();
 
 		if (adoSqlCommand is null) {
-			string errormessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, errormessage);
-			SetLastError(new ArgumentException(errormessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return null;
 		}
 
@@ -1247,9 +1247,9 @@ public class ADOHelper
 		ClearLastError();
 
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return null;
 		}
 
@@ -1307,8 +1307,7 @@ public class ADOHelper
 
 		dataset.Dispose();
 
-		ADORecordSetCollection recordSetCollection = new(recordSets);
-		return recordSetCollection;
+		return new ADORecordSetCollection(recordSets);
 	}
 
 	/// <summary>
@@ -1321,9 +1320,9 @@ public class ADOHelper
 		ClearLastError();
 
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return null;
 		}
 
@@ -1389,9 +1388,9 @@ public class ADOHelper
 		ClearLastError();
 
 		if (adoSqlCommand is null) {
-			string erroMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
-			Log(ADOLogLevel.Error, erroMessage);
-			SetLastError(new ArgumentException(erroMessage, nameof(adoSqlCommand)));
+			string errorMessage = string.Format("Argument {0} is null", nameof(adoSqlCommand));
+			Log(ADOLogLevel.Error, errorMessage);
+			SetLastError(new ArgumentException(errorMessage, nameof(adoSqlCommand)));
 			return null;
 		}
 
@@ -1601,15 +1600,15 @@ public class ADOHelper
 			return ((decimal)value).ToString(info);
 		}
 
-		if (t == typeof(short) || t == typeof(ushort) || t == typeof(short)) {
+		if (t == typeof(short) || t == typeof(ushort)) {
 			return ((IFormattable)value).ToString(null, info);
 		}
 
-		if (t == typeof(int) || t == typeof(uint) || t == typeof(int)) {
+		if (t == typeof(int) || t == typeof(uint)) {
 			return ((IFormattable)value).ToString(null, info);
 		}
 
-		if (t == typeof(long) || t == typeof(ulong) || t == typeof(long)) {
+		if (t == typeof(long) || t == typeof(ulong)) {
 			return ((IFormattable)value).ToString(null, info);
 		}
 

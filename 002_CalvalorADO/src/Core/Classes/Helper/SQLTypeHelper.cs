@@ -21,7 +21,6 @@ namespace Calvalor.ADO.Core.Classes.Helper
             typeMap[typeof(Char)] = SqlDbType.NChar;
             typeMap[typeof(DateTime)] = SqlDbType.DateTime;
             typeMap[typeof(DateTimeOffset)] = SqlDbType.DateTimeOffset;
-            typeMap[typeof(Byte[])] = SqlDbType.VarBinary;
             typeMap[typeof(Byte)] = SqlDbType.TinyInt;
             typeMap[typeof(Double)] = SqlDbType.Float;
             typeMap[typeof(Int32)] = SqlDbType.Int;
@@ -36,13 +35,13 @@ namespace Calvalor.ADO.Core.Classes.Helper
             typeMap[typeof(Char[])] = SqlDbType.NVarChar;
         }
 
-        public static SqlDbType GetDbType(Type giveType)
+        public static SqlDbType GetDbType(Type type)
         {
             // A Nullable type maps like its underlying type, e.g. int? gives Int.
-            giveType = Nullable.GetUnderlyingType(giveType) ?? giveType;
+            type = Nullable.GetUnderlyingType(type) ?? type;
             // Any type without an entry, such as an enum or an unsigned integer, throws
             // ArgumentException.
-            return typeMap.ContainsKey(giveType) ? typeMap[giveType] : throw new ArgumentException(giveType.FullName + " kann nicht in einen SQL-Typ umgewandelt werden");
+            return typeMap.ContainsKey(type) ? typeMap[type] : throw new ArgumentException(type.FullName + " kann nicht in einen SQL-Typ umgewandelt werden");
         }
         public static SqlDbType GetDbType<T>()
         {

@@ -34,7 +34,7 @@ namespace Calvalor.ADO.Core.Classes.Helper
 
             // True only for the listed numeric source types; byte, sbyte and strings are not in
             // the list.
-            bool targetTask = (
+            bool isNumericValue = (
                    valueType == typeof(decimal)
                 || valueType == typeof(double)
                 || valueType == typeof(float)
@@ -58,68 +58,68 @@ namespace Calvalor.ADO.Core.Classes.Helper
                     value = Enum.ToObject(underlyingTargetType, value);
                 }
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(decimal)) && targetTask)
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(decimal)) && isNumericValue)
             {
                 // The Convert calls in these numeric branches throw OverflowException when the
                 // value does not fit, e.g. 70000 into Int16 or -1 into UInt32; fractions are
                 // rounded, e.g. 2.5 to 2.
                 value = Convert.ToDecimal(value);
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(double)) && targetTask)
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(double)) && isNumericValue)
             {
                 value = Convert.ToDouble(value);
             }
-            else if (IsTypeOf(targetType, underlyingTargetType, typeof(float)) && targetTask)
+            else if (IsTypeOf(targetType, underlyingTargetType, typeof(float)) && isNumericValue)
             {
                 value = Convert.ToSingle(value);
             }
-            else if (targetTask && IsTypeOf(targetType, underlyingTargetType, typeof(Int16)))
+            else if (isNumericValue && IsTypeOf(targetType, underlyingTargetType, typeof(Int16)))
             {
                 value = Convert.ToInt16(value);
             }
-            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(Int16)) && Int16.TryParse(value?.ToString(), out Int16 @Int16Value))
+            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(Int16)) && Int16.TryParse(value?.ToString(), out Int16 int16Value))
             {
-                value = @Int16Value;
+                value = int16Value;
             }
-            else if (targetTask && IsTypeOf(targetType, underlyingTargetType, typeof(UInt16)))
+            else if (isNumericValue && IsTypeOf(targetType, underlyingTargetType, typeof(UInt16)))
             {
                 value = Convert.ToUInt16(value);
             }
-            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(UInt16)) && UInt16.TryParse(value?.ToString(), out UInt16 @UInt16Value))
+            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(UInt16)) && UInt16.TryParse(value?.ToString(), out UInt16 uint16Value))
             {
-                value = @UInt16Value;
+                value = uint16Value;
             }
-            else if (targetTask && IsTypeOf(targetType, underlyingTargetType, typeof(Int32)))
+            else if (isNumericValue && IsTypeOf(targetType, underlyingTargetType, typeof(Int32)))
             {
                 value = Convert.ToInt32(value);
             }
-            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(Int32)) && Int32.TryParse(value?.ToString(), out Int32 @Int32Value))
+            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(Int32)) && Int32.TryParse(value?.ToString(), out Int32 int32Value))
             {
-                value = @Int32Value;
+                value = int32Value;
             }
-            else if (targetTask && IsTypeOf(targetType, underlyingTargetType, typeof(UInt32)))
+            else if (isNumericValue && IsTypeOf(targetType, underlyingTargetType, typeof(UInt32)))
             {
                 value = Convert.ToUInt32(value);
             }
-            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(UInt32)) && UInt32.TryParse(value?.ToString(), out UInt32 @UInt32Value))
+            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(UInt32)) && UInt32.TryParse(value?.ToString(), out UInt32 uint32Value))
             {
-                value = @UInt32Value;
+                value = uint32Value;
             }
-            else if (targetTask && IsTypeOf(targetType, underlyingTargetType, typeof(Int64)))
+            else if (isNumericValue && IsTypeOf(targetType, underlyingTargetType, typeof(Int64)))
             {
                 value = Convert.ToInt64(value);
             }
-            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(Int64)) && Int64.TryParse(value?.ToString(), out Int64 @Int64Value))
+            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(Int64)) && Int64.TryParse(value?.ToString(), out Int64 int64Value))
             {
-                value = @Int64Value;
+                value = int64Value;
             }
-            else if (targetTask && IsTypeOf(targetType, underlyingTargetType, typeof(UInt64)))
+            else if (isNumericValue && IsTypeOf(targetType, underlyingTargetType, typeof(UInt64)))
             {
                 value = Convert.ToUInt64(value);
             }
-            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(UInt64)) && UInt64.TryParse(value?.ToString(), out UInt64 @UInt64Value))
+            else if (valueType == typeof(string) && IsTypeOf(targetType, underlyingTargetType, typeof(UInt64)) && UInt64.TryParse(value?.ToString(), out UInt64 uint64Value))
             {
-                value = @UInt64Value;
+                value = uint64Value;
             }
             else if (IsTypeOf(targetType, underlyingTargetType, typeof(bool)))
             {
