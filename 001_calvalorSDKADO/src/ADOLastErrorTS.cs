@@ -13,14 +13,14 @@ namespace calvalor.SDK.ADO
   [SDKClass("ADOLastError", null)]
   public class ADOLastErrorTS
   {
-    private readonly Calvalor.ADO.ADOLastError instance;
+    private readonly ADOLastError instance;
 
     /// <summary>
     /// Hidden from scripts and internal, so scripts get instances only through
     /// ADOHelperTS.lastError, never by constructing one.
     /// </summary>
     [SDKIgnore]
-    internal ADOLastErrorTS(Calvalor.ADO.ADOLastError instance)
+    internal ADOLastErrorTS(ADOLastError instance)
     {
       this.instance = instance;
     }
@@ -29,7 +29,7 @@ namespace calvalor.SDK.ADO
     /// Passes null through, so a script sees null rather than a wrapper around null; an empty
     /// wrapper would throw on its first property read.
     /// </summary>
-    public static implicit operator ADOLastErrorTS(Calvalor.ADO.ADOLastError? instance)
+    public static implicit operator ADOLastErrorTS(ADOLastError? instance)
     {
       if (instance == null) return null;
       return new ADOLastErrorTS(instance);

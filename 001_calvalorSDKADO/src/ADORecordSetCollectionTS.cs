@@ -24,14 +24,14 @@ namespace calvalor.SDK.ADO
 		/* ----------------------------------------------------------------------------
 		 * Konstruktoren
 		 * ---------------------------------------------------------------------------- */
-		internal ADORecordSetCollectionTS(Calvalor.ADO.ADORecordSetCollection aDORecordSetCollection)
+		internal ADORecordSetCollectionTS(Calvalor.ADO.ADORecordSetCollection recordSetCollection)
 		{
 			/* - - - - - - - - - - - - - - - >
 			 * Wichtige Informationen:
 			 * Alle nachfolgenden Constructoren sind dringend notwendig
 			 * - - - - - - - - - - - - - - - >
 			 */
-			this.Instance = aDORecordSetCollection;
+			this.Instance = recordSetCollection;
 		}
 		
 		/* ----------------------------------------------------------------------------
@@ -52,7 +52,7 @@ namespace calvalor.SDK.ADO
 			{
 				// Each element is cast to the script wrapper as it is yielded, so scripts only
 				// ever see ADORecordSetTS objects.
-				yield return (ADORecordSetTS)recordSet;
+				yield return recordSet;
 			}
 		}
 		

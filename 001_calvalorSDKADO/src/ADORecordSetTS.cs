@@ -29,9 +29,9 @@ namespace calvalor.SDK.ADO
 		/* ----------------------------------------------------------------------------
 		 * Konstruktoren
 		 * ---------------------------------------------------------------------------- */
-		internal ADORecordSetTS(ADORecordSet aDORecordSet)
+		internal ADORecordSetTS(ADORecordSet recordSet)
 		{
-			this.instance = aDORecordSet;
+			this.instance = recordSet;
 		}
 		
 		
@@ -56,7 +56,7 @@ namespace calvalor.SDK.ADO
 		{
 			get
 			{
-				return (ADOViewConfigTS)this.instance.ViewConfig;
+				return this.instance.ViewConfig;
 			}
 		}
 		
@@ -123,7 +123,7 @@ namespace calvalor.SDK.ADO
 			{
 				// Each read wraps the current record afresh. Dispose hooks added to one returned
 				// object are therefore not present on the next one.
-				return (ADORecordTS)this.instance.CurrentRecord;
+				return this.instance.CurrentRecord;
 			}
 		}
 		
@@ -142,7 +142,7 @@ namespace calvalor.SDK.ADO
 		}
 		public ADORecordTS newRecord()
 		{
-			return (ADORecordTS)this.instance.NewRecord();
+			return this.instance.NewRecord();
 		}
 		
 		
@@ -194,7 +194,7 @@ namespace calvalor.SDK.ADO
 		/// </summary>
 		public ADORecordTS? dialogSelectRecord(string windowTitle)
 		{
-			return (ADORecordTS?)this.instance.DialogSelectRecord(windowTitle);
+			return this.instance.DialogSelectRecord(windowTitle);
 		}
 		public ADORecordSetTS? dialogSelectRecordMultiple(string windowTitle)
 		{

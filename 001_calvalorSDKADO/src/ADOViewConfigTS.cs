@@ -68,7 +68,7 @@ public class ADOViewConfigTS
   /// <summary>
   /// Der Schlüssel des Aufrufes.
   /// </summary>
-  public ADOFieldTS primaryKeyFld => (ADOFieldTS)instance.PrimaryKeyFld;
+  public ADOFieldTS primaryKeyFld => instance.PrimaryKeyFld;
 
 
   /// <summary>

@@ -3,6 +3,7 @@ using calvalor.SDK.Shared.Enums;
 using Calvalor.ADO;
 using Calvalor.ADO.Core;
 using Calvalor.Scripting.SDKCore;
+using Calvalor.Scripting.SDKCore.Provider;
 using Serilog;
 using Serilog.Events;
 using System;
@@ -16,21 +17,21 @@ namespace calvalor.SDK.ADO
   /// instance, and each capitalised name is a deprecated alias that forwards to its lower-case
   /// counterpart, so behaviour changes belong in the lower-case member only.
   /// </summary>
-  [Calvalor.Scripting.SDKCore.SDKClass("ADOHelper", null)]
+  [SDKClass("ADOHelper", null)]
   public class ADOHelperTS
   {
     /// <summary>
     /// Set once in a constructor and never replaced, so every alias and every call on this wrapper
     /// talks to the same core helper and shares its error state and timeout.
     /// </summary>
-    private readonly Calvalor.ADO.Core.ADOHelper instance;
+    private readonly ADOHelper instance;
 
     /// <summary>
     /// Hidden from scripts so they cannot reach past the wrapper to the core helper; host code uses
     /// it to get at the underlying object.
     /// </summary>
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
-    public Calvalor.ADO.Core.ADOHelper Instance => this.instance;
+    [SDKIgnore]
+    public ADOHelper Instance => this.instance;
 
     /// <summary>
     /// Throws NullReferenceException if connectionStringBuilder is null, because its Instance is
@@ -38,14 +39,14 @@ namespace calvalor.SDK.ADO
     /// </summary>
     public ADOHelperTS(ADOConnectionBuilderTS connectionStringBuilder)
     {
-      this.instance = new Calvalor.ADO.Core.ADOHelper(connectionStringBuilder.Instance);
+      this.instance = new ADOHelper(connectionStringBuilder.Instance);
     }
 
     /// <summary>
     /// Wraps an existing core helper rather than building a new one; reached only through the
     /// implicit conversion below.
     /// </summary>
-    private ADOHelperTS(Calvalor.ADO.Core.ADOHelper instance)
+    private ADOHelperTS(ADOHelper instance)
     {
       this.instance = instance;
     }
@@ -54,7 +55,7 @@ namespace calvalor.SDK.ADO
     /// A null core helper converts to a null wrapper instead of a wrapper around null, so callers
     /// such as createNewInstance pass null straight through.
     /// </summary>
-    public static implicit operator ADOHelperTS(Calvalor.ADO.Core.ADOHelper? instance)
+    public static implicit operator ADOHelperTS(ADOHelper? instance)
     {
       if (instance == null) return null;
       return new ADOHelperTS(instance);
@@ -67,7 +68,7 @@ namespace calvalor.SDK.ADO
     /// Reads the core LastError on every access and wraps it in a new object each time, so two
     /// reads are never the same instance; null stays null.
     /// </summary>
-    public ADOLastErrorTS lastError => (ADOLastErrorTS)this.instance.LastError;
+    public ADOLastErrorTS lastError => this.instance.LastError;
 
     [Obsolete("Die Eigenschaft steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Eigenschaft {@link timeout} ersetzt wurde.")]
     public int Timeout
@@ -118,7 +119,7 @@ namespace calvalor.SDK.ADO
     /// The core result is converted through the implicit operator, so a null from the core gives
     /// null here.
     /// </summary>
-    public ADOHelperTS createNewInstance() => (ADOHelperTS)this.instance.CreateNewInstance();
+    public ADOHelperTS createNewInstance() => this.instance.CreateNewInstance();
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeCommandRawAsync} ersetzt wurde.")]
     public async Task<long> ExecuteCommandRawAsync(ADOSqlCommandTS adoSqlCommand) => await this.executeCommandRawAsync(adoSqlCommand);
@@ -157,17 +158,17 @@ namespace calvalor.SDK.ADO
     public long executeCommandRaw(string command) => this.instance.ExecuteCommandRaw(command);
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalarAsync} ersetzt wurde.")]
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public async Task<T> ExecuteScalarAsync<T>(ADOSqlCommandTS adoSqlCommand, string format = "") => await this.executeScalarAsync<T>(adoSqlCommand, format);
 
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public async Task<T> executeScalarAsync<T>(ADOSqlCommandTS adoSqlCommand, string format = "")
     {
       using (adoSqlCommand.Prepare())
         return await this.instance.ExecuteScalarAsync<T>(adoSqlCommand.Instance, format);
     }
 
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
+    [SDKIgnore]
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalarAsync} ersetzt wurde.")]
     public async Task<object?> ExecuteScalarAsync(CLType type, ADOSqlCommandTS adoSqlCommand, string format = "") => await this.executeScalarAsync(type, adoSqlCommand, format);
 
@@ -176,26 +177,23 @@ namespace calvalor.SDK.ADO
     /// the generic ExecuteScalarAsync&lt;T&gt; overload through the script provider. Renaming the
     /// generic method breaks this lookup.
     /// </summary>
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
+    [SDKIgnore]
     public async Task<object?> executeScalarAsync(CLType type, ADOSqlCommandTS adoSqlCommand, string format = "")
     {
       // The provider returns the generic overload's task; it is awaited inside the using block and
       // its result is returned. The generic overload prepares the command again itself.
       using (adoSqlCommand.Prepare())
-        return await (dynamic) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
-        {
-          ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
-        }, new object[2]{ (object) adoSqlCommand, (object) format });
+        return await (dynamic) GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "ExecuteScalarAsync", new[] { type.key }, new object[] { adoSqlCommand, format });
     }
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalarAsync} ersetzt wurde.")]
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public async Task<T> ExecuteScalarAsync<T>(string command, string format = "") => await this.executeScalarAsync<T>(command, format);
 
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public async Task<T> executeScalarAsync<T>(string command, string format = "") => await this.instance.ExecuteScalarAsync<T>(command, format);
 
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
+    [SDKIgnore]
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalarAsync} ersetzt wurde.")]
     public async Task<object?> ExecuteScalarAsync(CLType type, string command, string format = "") => await this.executeScalarAsync(type, command, format);
 
@@ -203,24 +201,21 @@ namespace calvalor.SDK.ADO
     /// The string-command form resolves the generic method by name in the same way; the two-element
     /// argument array has to match the generic overload's parameter list in order.
     /// </summary>
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
-    public async Task<object?> executeScalarAsync(CLType type, string command, string format = "") => await (dynamic) Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalarAsync", new string[1]
-    {
-      ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
-    }, new object[2]{ (object) command, (object) format });
+    [SDKIgnore]
+    public async Task<object?> executeScalarAsync(CLType type, string command, string format = "") => await (dynamic) GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "ExecuteScalarAsync", new[] { type.key }, new object[] { command, format });
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalar} ersetzt wurde.")]
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public T ExecuteScalar<T>(ADOSqlCommandTS adoSqlCommand, string format = "") => this.executeScalar<T>(adoSqlCommand, format);
 
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public T executeScalar<T>(ADOSqlCommandTS adoSqlCommand, string format = "")
     {
       using (adoSqlCommand.Prepare())
         return this.instance.ExecuteScalar<T>(adoSqlCommand.Instance, format);
     }
 
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
+    [SDKIgnore]
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalar} ersetzt wurde.")]
     public object? ExecuteScalar(CLType type, ADOSqlCommandTS adoSqlCommand, string format = "") => this.executeScalar(type, adoSqlCommand, format);
 
@@ -228,32 +223,26 @@ namespace calvalor.SDK.ADO
     /// Synchronous runtime-typed dispatch to the generic ExecuteScalar&lt;T&gt;. The name passed as
     /// a string must stay in step with the method name.
     /// </summary>
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
+    [SDKIgnore]
     public object? executeScalar(CLType type, ADOSqlCommandTS adoSqlCommand, string format = "")
     {
       using (adoSqlCommand.Prepare())
-        return Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalar", new string[1]
-        {
-          ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
-        }, new object[2]{ (object) adoSqlCommand, (object) format });
+        return GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "ExecuteScalar", new[] { type.key }, new object[] { adoSqlCommand, format });
     }
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalar} ersetzt wurde.")]
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public T ExecuteScalar<T>(string command, string format = "") => this.executeScalar<T>(command, format);
 
-    [SDKGenericMethodParamAttribute("T", typeof(CLType), typeof (CLType))]
+    [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
     public T executeScalar<T>(string command, string format = "") => this.instance.ExecuteScalar<T>(command, format);
 
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
+    [SDKIgnore]
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link executeScalar} ersetzt wurde.")]
     public object? ExecuteScalar(CLType type, string command, string format = "") => this.executeScalar(type, command, format);
 
-    [Calvalor.Scripting.SDKCore.SDKIgnore]
-    public object? executeScalar(CLType type, string command, string format = "") => Calvalor.Scripting.SDKCore.Provider.GenericTypeScriptProvider.ExecuteGenericMethodFromTS((object) this, "ExecuteScalar", new string[1]
-    {
-      ((Calvalor.Scripting.SDKCore.EnumStringBase) type).key
-    }, new object[2]{ (object) command, (object) format });
+    [SDKIgnore]
+    public object? executeScalar(CLType type, string command, string format = "") => GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "ExecuteScalar", new[] { type.key }, new object[] { command, format });
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link getRecordSetCollection} ersetzt wurde.")]
     public ADORecordSetCollectionTS GetRecordSetCollection(ADOSqlCommandTS adoSqlCommand) => this.getRecordSetCollection(adoSqlCommand);
@@ -298,13 +287,12 @@ namespace calvalor.SDK.ADO
     public async Task<ADORecordSetTS> getRecordSetAsync(ADOSqlCommandTS adoSqlCommand, bool? ignoreSchema = true)
     {
       if (!ignoreSchema.HasValue)
-        ignoreSchema = new bool?(true);
+        ignoreSchema = true;
       using (adoSqlCommand.Prepare())
       {
-        Calvalor.ADO.ADORecordSet input = await this.instance.GetRecordSetAsync(adoSqlCommand.Instance, ignoreSchema.Value);
         // The conversion goes through the implicit operator, so a null record set becomes a null
         // wrapper.
-        return (ADORecordSetTS) input;
+        return await this.instance.GetRecordSetAsync(adoSqlCommand.Instance, ignoreSchema.Value);
       }
     }
 
@@ -314,9 +302,8 @@ namespace calvalor.SDK.ADO
     public async Task<ADORecordSetTS> getRecordSetAsync(string command, bool? ignoreSchema = true)
     {
       if (!ignoreSchema.HasValue)
-        ignoreSchema = new bool?(true);
-      Calvalor.ADO.ADORecordSet input = await this.instance.GetRecordSetAsync(command, ignoreSchema.Value);
-      return (ADORecordSetTS) input;
+        ignoreSchema = true;
+      return await this.instance.GetRecordSetAsync(command, ignoreSchema.Value);
     }
 
     [Obsolete("Diese Funktion steht in zukünftigen Versionen eventuell nicht mehr zur Verfügung und sollte nicht mehr verwendet werden, da diese durch die Funktion {@link getRecordSet} ersetzt wurde.")]
@@ -325,11 +312,10 @@ namespace calvalor.SDK.ADO
     public ADORecordSetTS getRecordSet(ADOSqlCommandTS adoSqlCommand, bool? ignoreSchema = true)
     {
       if (!ignoreSchema.HasValue)
-        ignoreSchema = new bool?(true);
+        ignoreSchema = true;
       using (adoSqlCommand.Prepare())
       {
-        Calvalor.ADO.ADORecordSet recordSet = this.instance.GetRecordSet(adoSqlCommand.Instance, ignoreSchema.Value);
-        return (ADORecordSetTS) recordSet;
+        return this.instance.GetRecordSet(adoSqlCommand.Instance, ignoreSchema.Value);
       }
     }
 
@@ -339,9 +325,8 @@ namespace calvalor.SDK.ADO
     public ADORecordSetTS getRecordSet(string command, bool? ignoreSchema = true)
     {
       if (!ignoreSchema.HasValue)
-        ignoreSchema = new bool?(true);
-      Calvalor.ADO.ADORecordSet recordSet = this.instance.GetRecordSet(command, ignoreSchema.Value);
-      return (ADORecordSetTS) recordSet;
+        ignoreSchema = true;
+      return this.instance.GetRecordSet(command, ignoreSchema.Value);
     }
 
     /// <summary>
@@ -350,7 +335,7 @@ namespace calvalor.SDK.ADO
     /// </summary>
     public ADORecordTS getFirstRecord(string command, bool? ignoreSchema = true)
     {
-      Calvalor.ADO.ADORecordSet recordSet = this.instance.GetRecordSet(command, ignoreSchema ?? true);
+      ADORecordSet recordSet = this.instance.GetRecordSet(command, ignoreSchema ?? true);
       // hasError is checked first, so a failed query returns null even when some record set came
       // back.
       if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
@@ -374,7 +359,7 @@ namespace calvalor.SDK.ADO
     {
       using (adoSqlCommand.Prepare())
       {
-        Calvalor.ADO.ADORecordSet recordSet = this.instance.GetRecordSet(adoSqlCommand.Instance, ignoreSchema ?? true);
+        ADORecordSet recordSet = this.instance.GetRecordSet(adoSqlCommand.Instance, ignoreSchema ?? true);
         if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
         {
           recordSet?.Dispose();
@@ -391,7 +376,7 @@ namespace calvalor.SDK.ADO
     /// </summary>
     public async Task<ADORecordTS> getFirstRecordAsync(string command, bool? ignoreSchema = true)
     {
-      Calvalor.ADO.ADORecordSet recordSet = await this.instance.GetRecordSetAsync(command, ignoreSchema ?? true);
+      ADORecordSet recordSet = await this.instance.GetRecordSetAsync(command, ignoreSchema ?? true);
       if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
       {
         recordSet?.Dispose();
@@ -406,7 +391,7 @@ namespace calvalor.SDK.ADO
     {
       using (adoSqlCommand.Prepare())
       {
-        Calvalor.ADO.ADORecordSet recordSet = await this.instance.GetRecordSetAsync(adoSqlCommand.Instance, ignoreSchema ?? true);
+        ADORecordSet recordSet = await this.instance.GetRecordSetAsync(adoSqlCommand.Instance, ignoreSchema ?? true);
         if (this.hasError || recordSet == null || recordSet.RecCount == 0L || !recordSet.MoveFirst())
         {
           recordSet?.Dispose();

@@ -190,8 +190,7 @@ namespace calvalor.SDK.ADO.Commands
                     param.Value = sv.GetOverwriteValue();
                 }
             }
-            IDisposable cleanUp = new DisposableAction(() => CleanUp(cache));
-            return cleanUp;
+            return new DisposableAction(() => CleanUp(cache));
         }
 
         /// <summary>
@@ -199,7 +198,7 @@ namespace calvalor.SDK.ADO.Commands
         /// or removed in the meantime makes the lookup fail, and the remaining entries are then not
         /// restored.
         /// </summary>
-        private void CleanUp(System.Collections.Generic.Dictionary<string, ISwitchableValue> cache)
+        private void CleanUp(Dictionary<string, ISwitchableValue> cache)
         {
             foreach (var kv in cache)
             {

@@ -43,7 +43,7 @@ public class SDKFactory : ISDKFactory, IModuleSDKFactory
   {
     // If map is null the helper fills a new dictionary that nobody sees, so a null map registers
     // nothing.
-    AppendModulaHostTypeMap(map);
+    AppendModuleHostTypeMap(map);
   }
 
 
@@ -72,7 +72,7 @@ public class SDKFactory : ISDKFactory, IModuleSDKFactory
   /// <summary>
   /// Register der Host Types welche programmatisch in der SDK erstellt werden.
   /// </summary>
-  private static IDictionary<string, object>? AppendModulaHostTypeMap(IDictionary<string, object>? map = null)
+  private static IDictionary<string, object>? AppendModuleHostTypeMap(IDictionary<string, object>? map = null)
   {
     // Lets the helper be called without a map; callers that pass one get entries added to that
     // same instance.
