@@ -58,9 +58,9 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
     public static CRMApplication GetInstanceByProcessId(uint processId)
     {
-        var temp = MarshalHelper.GetActiveObject<CRMApplication>(progID);
-        temp.SetInternalVersion((CRMVersion)temp.ProductVersion);
-        return temp.GetcRMByProcessID(processId);
+        var application = MarshalHelper.GetActiveObject<CRMApplication>(progID);
+        application.SetInternalVersion((CRMVersion)application.ProductVersion);
+        return application.GetcRMByProcessID(processId);
     }
 
     /// <summary>
@@ -139,8 +139,7 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
                 log.Error(ex, "Die CMDI Registrierungsprüfung konnte nicht vollständig ausgeführt werden");
             }
 
-            var result = Task.FromResult(InvokePropertyGetInstance<DialogForm>(propertyName: "DialogForm"));
-            return result;
+            return Task.FromResult(InvokePropertyGetInstance<DialogForm>(propertyName: "DialogForm"));
         }
     }
 
@@ -272,10 +271,10 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
     }
 
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-    public async Task<CRMDialogResult<string>> DialogInputBox(string prompt, string title = "", string defaultValue = "", DialogInputType dialogInputType = null, int maxInputLenght = 256, long parentHandle = 0)
+    public async Task<CRMDialogResult<string>> DialogInputBox(string prompt, string title = "", string defaultValue = "", DialogInputType dialogInputType = null, int maxInputLength = 256, long parentHandle = 0)
     {
         var inputType = (dialogInputType ?? DialogInputType.Default).id;
-        var returnValue = InvokeFunction<string>(new object[] { prompt, title, defaultValue, inputType, maxInputLenght, parentHandle });
+        var returnValue = InvokeFunction<string>(new object[] { prompt, title, defaultValue, inputType, maxInputLength, parentHandle });
         if (string.Equals(returnValue, "$CANCEL$", StringComparison.CurrentCultureIgnoreCase))
         {
             return new CRMDialogResult<string>(true);
@@ -287,10 +286,10 @@ public class CRMApplication : COMInstanceObject, ICRMApplication
     }
 
     [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-    public async Task<CRMDialogResult<string>> DialogInputBoxMultiline(string prompt, string title = "", string defaultValue = "", DialogSyntaxColoring dialogSyntaxColoring = null, int maxInputLenght = 256, long parentHandle = 0)
+    public async Task<CRMDialogResult<string>> DialogInputBoxMultiline(string prompt, string title = "", string defaultValue = "", DialogSyntaxColoring dialogSyntaxColoring = null, int maxInputLength = 256, long parentHandle = 0)
     {
         var syntaxColoring = (dialogSyntaxColoring ?? DialogSyntaxColoring.None).key;
-        var returnValue = InvokeFunction<string>(new object[] { prompt, title, defaultValue, syntaxColoring, maxInputLenght, parentHandle });
+        var returnValue = InvokeFunction<string>(new object[] { prompt, title, defaultValue, syntaxColoring, maxInputLength, parentHandle });
         if (string.Equals(returnValue, "$CANCEL$", StringComparison.CurrentCultureIgnoreCase))
         {
             return new CRMDialogResult<string>(true);

@@ -517,7 +517,7 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
     /// Count 1, max 1: ticks run one at a time across all timer names. A tick that arrives while
     /// another tick's handlers are still awaiting waits until they finish.
     /// </summary>
-    private readonly SemaphoreSlim _timerSlimShady = new SemaphoreSlim(initialCount: 1,1 );
+    private readonly SemaphoreSlim _timerSemaphore = new SemaphoreSlim(initialCount: 1,1 );
 
     /// <summary>
     /// The name lookup sits outside the try on purpose. An unknown name returns before the
@@ -527,7 +527,7 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
         if(!eventTimerHandlers.TryGetValue(name, out var timerEventHandlerList)) return;
         try {
 
-            await _timerSlimShady.WaitAsync();
+            await _timerSemaphore.WaitAsync();
 
             // Handlers under one name run in registration order, and each is awaited before the
             // next starts.
@@ -537,7 +537,7 @@ public class DialogForm:COMInstanceObject, ITypeScriptInstanceBindable  {
         } catch(Exception e) {
             log.Error(e, "Fehler bei der Ausführung des Timers {Name}", name);
         } finally {
-            _timerSlimShady.Release();
+            _timerSemaphore.Release();
         }
     }
 

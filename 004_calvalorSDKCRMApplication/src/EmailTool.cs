@@ -73,18 +73,18 @@ namespace calvalor.SDK.CRMApplication
 			return InvokeFunction<EmailToolRecipientList>(new object[] { name, description, attributeAssignmentFilePath }, "CreateRecipientList");
 		}
 		
-		// method EmailToolMailing GetMailing(string campaingId)
+		// method EmailToolMailing GetMailing(string campaignId)
 		/// <summary>
 		/// Die Methode extrahiert ein existierenden EmailToolMailing.
 		/// </summary>
-		/// <param name="campaingId">string Parameter für campaingId</param>
+		/// <param name="campaignId">string Parameter für campaignId</param>
 		/// <returns>Task&lt;EmailToolMailing&gt;</returns>
 		[Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-		public async Task<EmailToolMailing> GetMailing(string campaingId)
+		public async Task<EmailToolMailing> GetMailing(string campaignId)
 		{ 
 			// The ID is forwarded unchanged with no validation here. Whatever the application
 			// returns for an empty or unknown ID is handed straight back to the script.
-			return InvokeFunction<EmailToolMailing>(new object[] { campaingId }, "GetMailing");
+			return InvokeFunction<EmailToolMailing>(new object[] { campaignId }, "GetMailing");
 		}
 		
 		// method DataCollection GetMailingLists()

@@ -155,24 +155,24 @@ namespace calvalor.SDK.CRMApplication
 			return InvokeFunctionNoParam<DataCollection>("Save");
 		}
 		
-		// method DataCollection GetAllRecipients(string attributeAssignmendFilePath)
+		// method DataCollection GetAllRecipients(string attributeAssignmentFilePath)
 		/// <summary>
 		/// Die Methode holt eine Collection aller Empfänger der Empfängerliste.
 		/// </summary>
-		/// <param name="attributeAssignmendFilePath">string Parameter für attributeAssignmendFilePath</param>
+		/// <param name="attributeAssignmentFilePath">string Parameter für attributeAssignmentFilePath</param>
 		/// <returns>Task&lt;DataCollection&gt;</returns>
 		[Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-		public async Task<DataCollection> GetAllRecipients(string attributeAssignmendFilePath = null)
+		public async Task<DataCollection> GetAllRecipients(string attributeAssignmentFilePath = null)
 		{ 
 			// Only null selects the no-argument call. An empty string is not null, so it is sent
 			// to the application as a path argument. Calling with no argument takes the default of
 			// null and lands in this branch.
-			if (attributeAssignmendFilePath == null){
+			if (attributeAssignmentFilePath == null){
 			return InvokeFunctionNoParam<DataCollection>("GetAllRecipients");
 			}  else { 
 			// With a path given, exactly one argument is passed, and the path is forwarded
 			// unchanged.
-			return InvokeFunction<DataCollection>(new object[] { attributeAssignmendFilePath }, "GetAllRecipients");
+			return InvokeFunction<DataCollection>(new object[] { attributeAssignmentFilePath }, "GetAllRecipients");
 			}
 		}
 		
@@ -189,22 +189,22 @@ namespace calvalor.SDK.CRMApplication
 			return InvokeFunctionNoParam<DataCollection>("GetUnsubscribers");
 		}
 		
-		// method DataCollection GetSubscribers(string attributeAssignmendFilePath)
+		// method DataCollection GetSubscribers(string attributeAssignmentFilePath)
 		/// <summary>
 		/// Die Methode holt eine Collection aller Empfänger der Empfängerliste, die die Empfängerliste abonniert haben.
 		/// </summary>
-		/// <param name="attributeAssignmendFilePath">String Parameter für attributeAssignmendFilePath</param>
+		/// <param name="attributeAssignmentFilePath">String Parameter für attributeAssignmentFilePath</param>
 		/// <returns>Task&lt;DataCollection&gt;</returns>
 		[Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-		public async Task<DataCollection> GetSubscribers(string attributeAssignmendFilePath = null)
+		public async Task<DataCollection> GetSubscribers(string attributeAssignmentFilePath = null)
 		{ 
 			// The same null rule applies as in GetAllRecipients. Null, or no argument at all,
 			// calls the COM method without parameters. Any other string, including an empty one,
 			// is passed as the single argument.
-			if (attributeAssignmendFilePath == null){
+			if (attributeAssignmentFilePath == null){
 			return InvokeFunctionNoParam<DataCollection>("GetSubscribers");
 			}  else { 
-			return InvokeFunction<DataCollection>(new object[] { attributeAssignmendFilePath }, "GetSubscribers");
+			return InvokeFunction<DataCollection>(new object[] { attributeAssignmentFilePath }, "GetSubscribers");
 			}
 		}
 		

@@ -50,10 +50,10 @@ namespace calvalor.SDK.CRMApplication
         {
             // Count is read once before the first item, so entries added or removed during
             // enumeration are not seen.
-            var arr = await Count;
+            var count = await Count;
             // Indexes are 1-based, so the loop runs from 1 to Count inclusive. A Count of 0 or
             // less yields nothing.
-            for (int i = 1; i <= arr; i++)
+            for (int i = 1; i <= count; i++)
             {
                 // Cancellation ends the sequence quietly rather than throwing
                 // OperationCanceledException. It is checked only between items.

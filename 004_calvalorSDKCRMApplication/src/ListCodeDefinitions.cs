@@ -29,9 +29,9 @@ namespace calvalor.SDK.CRMApplication
         public async IAsyncEnumerator<string> GetAsyncEnumerator(System.Threading.CancellationToken cancellationToken = default)
         {
             // Count is read once, synchronously, before the first item is fetched.
-            var arr = await Count;
+            var count = await Count;
             // Indexes are 1-based, and a Count of 0 or less yields nothing.
-            for (int i = 1; i <= arr; i++)
+            for (int i = 1; i <= count; i++)
             {
                 // Cancellation stops the loop without an exception and is checked only before each
                 // fetch.

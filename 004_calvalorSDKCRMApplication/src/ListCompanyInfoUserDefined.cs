@@ -35,8 +35,8 @@ namespace calvalor.SDK.CRMApplication
         public async IAsyncEnumerator<CompanyInfoUserDefinedItem> GetAsyncEnumerator(System.Threading.CancellationToken cancellationToken = default)
         {
             // The count is fixed here, so fields added or removed mid-enumeration are not seen.
-            var arr = await Count;
-            for (int i = 1; i <= arr; i++)
+            var count = await Count;
+            for (int i = 1; i <= count; i++)
             {
                 // Cancellation ends the loop without an exception, and an Item call already
                 // running is not interrupted.

@@ -54,14 +54,12 @@ namespace calvalor.SDK.CRMApplication
         /// </summary>
         [Obsolete($"Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt", false)]
         public async IAsyncEnumerator<View> GetAsyncEnumerator(CancellationToken cancellationToken = default) {
-            View ret;
 			// Positions are 1-based: with three open views the items fetched are 1, 2 and 3.
 			int i = 1;
 			int count = await Count;
 			while (i <= count) {
 				if (cancellationToken.IsCancellationRequested) break;
-				ret =  await Item(i);
-				yield return ret;
+				yield return await Item(i);
 				i++;
 			}
         }

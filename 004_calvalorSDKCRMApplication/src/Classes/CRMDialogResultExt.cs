@@ -58,11 +58,11 @@ public class CRMDialogResultExt<T> : CRMDialogResult<T>
     /// <summary>
     /// Initializes a new instance of <see cref="CRMDialogResultExt{T}"/>.
     /// </summary>
-    /// <param name="cancled">true, if dialog was canceled.</param>
+    /// <param name="canceled">true, if dialog was canceled.</param>
     /// <param name="errorText">The text of the error.</param>
     /// <param name="value">The value returned by the dialog.</param>
     [SDKIgnore]
-    internal CRMDialogResultExt(bool cancled, string errorText, T value) : base(cancled, value)
+    internal CRMDialogResultExt(bool canceled, string errorText, T value) : base(canceled, value)
     {
         // This is set for every call to this constructor, even when errorText is null or empty.
         // The other constructors leave HasError false and Error null.

@@ -53,8 +53,7 @@ public class AttendeeType : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<AttendeeType>();
-        return new AttendeeType(combineFlags);
+        return new AttendeeType(flags.ToArray<AttendeeType>());
     }
 
     /// <summary>

@@ -47,8 +47,7 @@ public class CRMCursorMode : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<CRMCursorMode>();
-        return new CRMCursorMode(combineFlags);
+        return new CRMCursorMode(flags.ToArray<CRMCursorMode>());
     }
 
     /// <summary>

@@ -47,8 +47,7 @@ public class CRMEnvironment : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<CRMEnvironment>();
-        return new CRMEnvironment(combineFlags);
+        return new CRMEnvironment(flags.ToArray<CRMEnvironment>());
     }
 
     /// <summary>

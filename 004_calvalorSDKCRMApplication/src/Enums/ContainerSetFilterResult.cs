@@ -47,8 +47,7 @@ public class ContainerSetFilterResult : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<ContainerSetFilterResult>();
-        return new ContainerSetFilterResult(combineFlags);
+        return new ContainerSetFilterResult(flags.ToArray<ContainerSetFilterResult>());
     }
 
     /// <summary>

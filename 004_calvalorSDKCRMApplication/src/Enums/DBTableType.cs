@@ -42,8 +42,7 @@ public class DBTableType : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<DBTableType>();
-        return new DBTableType(combineFlags);
+        return new DBTableType(flags.ToArray<DBTableType>());
     }
 
     /// <summary>

@@ -69,8 +69,7 @@ public class DayOfWeekMask : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<DayOfWeekMask>();
-        return new DayOfWeekMask(combineFlags);
+        return new DayOfWeekMask(flags.ToArray<DayOfWeekMask>());
     }
 
     /// <summary>

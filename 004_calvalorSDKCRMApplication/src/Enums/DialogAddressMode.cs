@@ -44,8 +44,7 @@ public class DialogAddressMode : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<DialogAddressMode>();
-        return new DialogAddressMode(combineFlags);
+        return new DialogAddressMode(flags.ToArray<DialogAddressMode>());
     }
 
     /// <summary>

@@ -62,8 +62,7 @@ public class DialogChoiceIcon : EnumIntBase
             return null;
         }
 
-        var combineFlags = flags.ToArray<DialogChoiceIcon>();
-        return new DialogChoiceIcon(combineFlags);
+        return new DialogChoiceIcon(flags.ToArray<DialogChoiceIcon>());
     }
 
     /// <summary>

@@ -26,8 +26,7 @@ public class DialogInputType : EnumIntBase
         // A null list yields null instead of an exception; any other list is converted to an array
         // of this type.
         if (flags == null) return null;
-        var x = flags.ToArray<DialogInputType>();
-        return new DialogInputType(x);
+        return new DialogInputType(flags.ToArray<DialogInputType>());
     }
         
     /// <summary>

@@ -26,8 +26,7 @@ public class DialogResult : EnumIntBase
         // A null list yields null rather than an exception; any other list is converted to an
         // array of this type and passed to the multi-value base constructor.
         if (flags == null) return null;
-        var x = flags.ToArray<DialogResult>();
-        return new DialogResult(x);
+        return new DialogResult(flags.ToArray<DialogResult>());
     }
         
     /// <summary>

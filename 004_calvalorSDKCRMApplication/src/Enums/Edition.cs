@@ -24,8 +24,7 @@ public class Edition : EnumIntBase
     public static Edition? Flags([SDKParam(typeof(Edition[]), IsParam = true)] IList flags)
     {
         if (flags == null) return null;
-        var x = flags.ToArray<Edition>();
-        return new Edition(x);
+        return new Edition(flags.ToArray<Edition>());
     }
 
     private Edition(EnumIntBase[] flags) : base(flags) { }

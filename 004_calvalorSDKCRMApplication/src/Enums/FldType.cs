@@ -26,8 +26,7 @@ public class FldType : EnumIntBase
         // A null list yields null rather than an exception; any other list is converted to an
         // array of FldType and handed to the multi-value base constructor.
         if (flags == null) return null;
-        var x = flags.ToArray<FldType>();
-        return new FldType(x);
+        return new FldType(flags.ToArray<FldType>());
     }
         
     /// <summary>

@@ -26,8 +26,7 @@ public class FldTypePhys : EnumIntBase
         // A null list yields null rather than an exception; any other list is converted to an
         // array of FldTypePhys and handed to the multi-value base constructor.
         if (flags == null) return null;
-        var x = flags.ToArray<FldTypePhys>();
-        return new FldTypePhys(x);
+        return new FldTypePhys(flags.ToArray<FldTypePhys>());
     }
         
     /// <summary>

@@ -26,8 +26,7 @@ public class FormulaResultType : EnumIntBase
         // A null list yields null rather than an exception; any other list is converted to an
         // array of this type.
         if (flags == null) return null;
-        var x = flags.ToArray<FormulaResultType>();
-        return new FormulaResultType(x);
+        return new FormulaResultType(flags.ToArray<FormulaResultType>());
     }
 
     private FormulaResultType(EnumIntBase[] flags) : base(flags) { }

@@ -25,8 +25,7 @@ public class GeoFilterOperation : EnumIntBase
     {
         // A null list yields null rather than an exception.
         if (flags == null) return null;
-        var x = flags.ToArray<GeoFilterOperation>();
-        return new GeoFilterOperation(x);
+        return new GeoFilterOperation(flags.ToArray<GeoFilterOperation>());
     }
     
     private GeoFilterOperation(EnumIntBase[] flags) : base(flags) { }

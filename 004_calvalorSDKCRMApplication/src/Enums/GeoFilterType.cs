@@ -24,8 +24,7 @@ public class GeoFilterType : EnumIntBase
     public static GeoFilterType? Flags([SDKParam(typeof(GeoFilterType[]), IsParam = true)] IList flags)
     {
         if (flags == null) return null;
-        var x = flags.ToArray<GeoFilterType>();
-        return new GeoFilterType(x);
+        return new GeoFilterType(flags.ToArray<GeoFilterType>());
     }
     
     private GeoFilterType(EnumIntBase[] flags) : base(flags) { }

@@ -26,8 +26,7 @@ public class GeoMultipleResultAction : EnumIntBase
         // A null list yields null rather than an exception; otherwise the list is converted to an
         // array of this type.
         if (flags == null) return null;
-        var x = flags.ToArray<GeoMultipleResultAction>();
-        return new GeoMultipleResultAction(x);
+        return new GeoMultipleResultAction(flags.ToArray<GeoMultipleResultAction>());
     }
     
     private GeoMultipleResultAction(EnumIntBase[] flags) : base(flags) { }

@@ -25,8 +25,7 @@ public class InputFormMode : EnumIntBase
     {
         // A null list yields null rather than an exception.
         if (flags == null) return null;
-        var x = flags.ToArray<InputFormMode>();
-        return new InputFormMode(x);
+        return new InputFormMode(flags.ToArray<InputFormMode>());
     }
 
     private InputFormMode(EnumIntBase[] flags) : base(flags) { }

@@ -25,8 +25,7 @@ public class MsgBoxButton : EnumIntBase
     {
         // A null list yields null rather than an exception.
         if (flags == null) return null;
-        var x = flags.ToArray<MsgBoxButton>();
-        return new MsgBoxButton(x);
+        return new MsgBoxButton(flags.ToArray<MsgBoxButton>());
     }
         
     private MsgBoxButton(EnumIntBase[] flags) : base(flags) { }

@@ -24,8 +24,7 @@ public class MsgBoxIcon : EnumIntBase
     public static MsgBoxIcon? Flags([SDKParam(typeof(MsgBoxIcon[]), IsParam = true)] IList flags)
     {
         if (flags == null) return null;
-        var x = flags.ToArray<MsgBoxIcon>();
-        return new MsgBoxIcon(x);
+        return new MsgBoxIcon(flags.ToArray<MsgBoxIcon>());
     }
         
     private MsgBoxIcon(EnumIntBase[] flags) : base(flags) { }

@@ -31,8 +31,7 @@ public class NotGeocodedRecordAction : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<NotGeocodedRecordAction>();
-        return new NotGeocodedRecordAction(enumIntBasesArray);
+        return new NotGeocodedRecordAction(flags.ToArray<NotGeocodedRecordAction>());
     }
 
     private NotGeocodedRecordAction(EnumIntBase[] flags) : base(flags)

@@ -30,8 +30,7 @@ public class OFNFlags : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<OFNFlags>();
-        return new OFNFlags(enumIntBasesArray);
+        return new OFNFlags(flags.ToArray<OFNFlags>());
     }
 
     /// <summary>

@@ -31,8 +31,7 @@ public class RecurrenceType : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<RecurrenceType>();
-        return new RecurrenceType(enumIntBasesArray);
+        return new RecurrenceType(flags.ToArray<RecurrenceType>());
     }
 
     private RecurrenceType(EnumIntBase[] flags) : base(flags)

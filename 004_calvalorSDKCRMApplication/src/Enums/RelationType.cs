@@ -26,8 +26,7 @@ public class RelationType : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<RelationType>();
-        return new RelationType(enumIntBasesArray);
+        return new RelationType(flags.ToArray<RelationType>());
     }
 
     private RelationType(EnumIntBase[] flags) : base(flags)

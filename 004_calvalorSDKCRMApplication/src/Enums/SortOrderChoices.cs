@@ -26,8 +26,7 @@ public class SortOrderChoices : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<SortOrderChoices>();
-        return new SortOrderChoices(enumIntBasesArray);
+        return new SortOrderChoices(flags.ToArray<SortOrderChoices>());
     }
 
     private SortOrderChoices(EnumIntBase[] flags) : base(flags)

@@ -26,8 +26,7 @@ public class TMActionType : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<TMActionType>();
-        return new TMActionType(enumIntBasesArray);
+        return new TMActionType(flags.ToArray<TMActionType>());
     }
 
     private TMActionType(EnumIntBase[] flags) : base(flags)

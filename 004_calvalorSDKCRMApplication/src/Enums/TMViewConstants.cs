@@ -26,8 +26,7 @@ public class TMViewConstants : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<TMViewConstants>();
-        return new TMViewConstants(enumIntBasesArray);
+        return new TMViewConstants(flags.ToArray<TMViewConstants>());
     }
 
     private TMViewConstants(EnumIntBase[] flags) : base(flags)

@@ -26,8 +26,7 @@ public class TimeManagerType : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<TimeManagerType>();
-        return new TimeManagerType(enumIntBasesArray);
+        return new TimeManagerType(flags.ToArray<TimeManagerType>());
     }
 
     private TimeManagerType(EnumIntBase[] flags) : base(flags)

@@ -26,8 +26,7 @@ public class UILanguage : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<UILanguage>();
-        return new UILanguage(enumIntBasesArray);
+        return new UILanguage(flags.ToArray<UILanguage>());
     }
 
     private UILanguage(EnumIntBase[] flags) : base(flags)

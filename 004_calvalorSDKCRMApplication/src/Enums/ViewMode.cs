@@ -26,8 +26,7 @@ public class ViewMode : EnumIntBase
         {
             return null;
         }
-        var enumIntBasesArray = flags.ToArray<ViewMode>();
-        return new ViewMode(enumIntBasesArray);
+        return new ViewMode(flags.ToArray<ViewMode>());
     }
 
     private ViewMode(EnumIntBase[] flags) : base(flags)

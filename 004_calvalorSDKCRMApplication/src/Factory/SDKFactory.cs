@@ -47,32 +47,32 @@ namespace calvalor.SDK.CRMApplication.Factory
         {
             var crmObject = parameters.GetRequiredObject("COM.CRMObject", "calvalor.SDK.CRMApplication");
             IModuleSDKFactory.AddMappedObject(map, new CRMApplication(crmObject, false));
-            bool RightClicked = false;
+            bool rightClicked = false;
             // The flag is true only when the key exists and holds a real bool. A missing key,
             // null, the string "true" or the number 1 all leave it false. The else branch only
             // restates the initial value.
             if (parameters.TryGetValue("RightClicked", out var value) && value is bool b)
             {
-                RightClicked = b;
+                rightClicked = b;
             }
             else
             {
-                RightClicked = false;
+                rightClicked = false;
             }
             // The event object is always added. Without a usable "EventDispatch" entry that
             // implements the SDKCore IDispatch, it is created without a dispatcher but still
             // carries the right-click flag.
-            if (parameters.TryGetValue("EventDispatch", out var evidis) && evidis is Calvalor.Scripting.SDKCore.Interfaces.IDispatch dispatch)
+            if (parameters.TryGetValue("EventDispatch", out var eventDispatch) && eventDispatch is Calvalor.Scripting.SDKCore.Interfaces.IDispatch dispatch)
             {
-                IModuleSDKFactory.AddMappedObject(map, new CRMEvent(dispatch, RightClicked));
+                IModuleSDKFactory.AddMappedObject(map, new CRMEvent(dispatch, rightClicked));
             }
             else
             {
-                IModuleSDKFactory.AddMappedObject(map, new CRMEvent(RightClicked));
+                IModuleSDKFactory.AddMappedObject(map, new CRMEvent(rightClicked));
             }
             // The returned dictionary is ignored here. Because the map passed in is not null, the
             // helper fills that same instance in place.
-            AppendModulaHostTypeMap(map);
+            AppendModuleHostTypeMap(map);
         }
 
         private static void AddGlobalSDKHostClasses(ISDKReceiver receiver)
@@ -91,7 +91,7 @@ namespace calvalor.SDK.CRMApplication.Factory
         /// lower-case "cRMApplication_Type" and "cRMEventClass_Type" or "CRMVersion_Type" for
         /// CRMVersionClass, breaks scripts that use the old name.
         /// </summary>
-        private static IDictionary<string, object> AppendModulaHostTypeMap(IDictionary<string, object>? map = null)
+        private static IDictionary<string, object> AppendModuleHostTypeMap(IDictionary<string, object>? map = null)
         {
             if (map == null)
             {
