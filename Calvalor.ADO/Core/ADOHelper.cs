@@ -1531,9 +1531,7 @@ public class ADOHelper
 
 		string para = string.Join(",", paras);
 
-		string sql = "Execute " + procedure + " " + para;
-
-		return sql;
+		return "Execute " + procedure + " " + para;
 	}
 
 	/// <summary>
