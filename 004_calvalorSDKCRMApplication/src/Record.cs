@@ -33,10 +33,10 @@ namespace calvalor.SDK.CRMApplication
         /// already-completed task. Nothing is deferred.
         /// </summary>
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-        public Task<bool> Deletable => Task.FromResult(base.InvokePropertyGet<bool>("Deletable"));
+        public Task<bool> Deletable => Task.FromResult(InvokePropertyGet<bool>("Deletable"));
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-        public Task<bool> Editable => Task.FromResult(base.InvokePropertyGet<bool>("Editable"));
+        public Task<bool> Editable => Task.FromResult(InvokePropertyGet<bool>("Editable"));
 
         /// <summary>
         /// Like the other async members here, this contains no await, so the COM call runs
@@ -45,55 +45,55 @@ namespace calvalor.SDK.CRMApplication
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> AddToBlacklist(string fieldName)
         {
-            return base.InvokeFunction<bool>(new object[1] { fieldName }, "AddToBlacklist");
+            return InvokeFunction<bool>(new object[] { fieldName }, "AddToBlacklist");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> AddToFavorites()
         {
-            return base.InvokeFunctionNoParam<bool>("AddToFavorites");
+            return InvokeFunctionNoParam<bool>("AddToFavorites");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> AddToHistory()
         {
-            return base.InvokeFunctionNoParam<bool>("AddToHistory");
+            return InvokeFunctionNoParam<bool>("AddToHistory");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> AddToPhoneManager()
         {
-            return base.InvokeFunctionNoParam<bool>("AddToPhoneManager");
+            return InvokeFunctionNoParam<bool>("AddToPhoneManager");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> Delete()
         {
-            return base.InvokeFunctionNoParam<bool>("Delete");
+            return InvokeFunctionNoParam<bool>("Delete");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> DialNumber(string fieldName)
         {
-            return base.InvokeFunction<bool>(new object[1] { fieldName }, "DialNumber");
+            return InvokeFunction<bool>(new object[] { fieldName }, "DialNumber");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<string> GetContentsByFormula(string formula)
         {
-            return base.InvokeFunction<string>(new object[1] { formula }, "GetContentsByFormula");
+            return InvokeFunction<string>(new object[] { formula }, "GetContentsByFormula");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<string> GetContentsByName(string name)
         {
-            return base.InvokeFunction<string>(new object[1] { name }, "GetContentsByName");
+            return InvokeFunction<string>(new object[] { name }, "GetContentsByName");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<string> GetContentsByNameToFile(string name, string path)
         {
-            return base.InvokeFunction<string>(new object[2] { name, path }, "GetContentsByNameToFile");
+            return InvokeFunction<string>(new object[] { name, path }, "GetContentsByNameToFile");
         }
 
         [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
@@ -106,7 +106,7 @@ namespace calvalor.SDK.CRMApplication
                 // end in the same log entry and return default(T). Callers cannot tell that apart
                 // from a real value that equals default (null for reference types, 0 for numbers,
                 // false for bool).
-                return ConvertHelper.ConvertType<T>(base.InvokeFunction<object>(new object[1] { formula }, "GetContentsValueByFormula"));
+                return ConvertHelper.ConvertType<T>(InvokeFunction<object>(new object[] { formula }, "GetContentsValueByFormula"));
             }
             catch (Exception ex)
             {
@@ -122,7 +122,7 @@ namespace calvalor.SDK.CRMApplication
             // Script-side entry point without generics: type.key names the type argument, and the
             // call is dispatched by name to the generic overload above, so conversion and error
             // handling stay in one place.
-            return await (dynamic)GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByFormula", new string[1] { type.key }, new object[1] { formula });
+            return await (dynamic)GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByFormula", new string[] { type.key }, new object[] { formula });
         }
 
         [SDKGenericMethodParam("T", typeof(CLType), typeof(CLType))]
@@ -133,7 +133,7 @@ namespace calvalor.SDK.CRMApplication
             {
                 // As with the formula variant, a failed call or a failed conversion is logged and
                 // yields default(T), never an exception.
-                return ConvertHelper.ConvertType<T>(base.InvokeFunction<object>(new object[1] { name }, "GetContentsValueByName"));
+                return ConvertHelper.ConvertType<T>(InvokeFunction<object>(new object[] { name }, "GetContentsValueByName"));
             }
             catch (Exception ex)
             {
@@ -146,13 +146,13 @@ namespace calvalor.SDK.CRMApplication
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<dynamic> GetContentsValueByName(CLType type, string name)
         {
-            return await (dynamic)GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByName", new string[1] { type.key }, new object[1] { name });
+            return await (dynamic)GenericTypeScriptProvider.ExecuteGenericMethodFromTS(this, "GetContentsValueByName", new string[] { type.key }, new object[] { name });
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<string> GetRecordRefDescription()
         {
-            return base.InvokeFunctionNoParam<string>("GetRecordRefDescription");
+            return InvokeFunctionNoParam<string>("GetRecordRefDescription");
         }
 
         /// <summary>
@@ -169,11 +169,11 @@ namespace calvalor.SDK.CRMApplication
             int mode = (cursorMode ?? CRMCursorMode.SolutionDefault).id;
             // Clients older than 12 get the one-argument call, so any cursor mode passed in is
             // silently ignored there.
-            if (base.InternalVersion.IsLowerThan(12u))
+            if (InternalVersion.IsLowerThan(12u))
             {
-                return base.InvokeFunctionGetInstance<RecordSet>(new object[1] { relation }, "GetRelationalRecordSet");
+                return InvokeFunctionGetInstance<RecordSet>(new object[] { relation }, "GetRelationalRecordSet");
             }
-            return base.InvokeFunctionGetInstance<RecordSet>(new object[2] { relation, mode }, "GetRelationalRecordSet");
+            return InvokeFunctionGetInstance<RecordSet>(new object[] { relation, mode }, "GetRelationalRecordSet");
         }
 
         /// <summary>
@@ -186,11 +186,11 @@ namespace calvalor.SDK.CRMApplication
         {
             // Clients older than 12 take no argument, so checkForModifiedFields has no effect on
             // them and their own locking behaviour applies.
-            if (base.InternalVersion.IsLowerThan(12u))
+            if (InternalVersion.IsLowerThan(12u))
             {
-                return base.InvokeFunctionNoParam<bool>("Lock");
+                return InvokeFunctionNoParam<bool>("Lock");
             }
-            return base.InvokeFunction<bool>(new object[1] { checkForModifiedFields }, "Lock");
+            return InvokeFunction<bool>(new object[] { checkForModifiedFields }, "Lock");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
@@ -204,7 +204,7 @@ namespace calvalor.SDK.CRMApplication
             {
                 outputMedia += $":{exportOptions}";
             }
-            return base.InvokeFunction<bool>(new object[5] { outputMedia, fileName, silent, outputFileName, useModalPreviewWindow }, "PrintCard");
+            return InvokeFunction<bool>(new object[] { outputMedia, fileName, silent, outputFileName, useModalPreviewWindow }, "PrintCard");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
@@ -217,7 +217,7 @@ namespace calvalor.SDK.CRMApplication
             {
                 outputMedia += $":{exportOptions}";
             }
-            return base.InvokeFunction<bool>(new object[5] { outputMedia, fileName, silent, outputFileName, useModalPreviewWindow }, "PrintLabel");
+            return InvokeFunction<bool>(new object[] { outputMedia, fileName, silent, outputFileName, useModalPreviewWindow }, "PrintLabel");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
@@ -230,25 +230,25 @@ namespace calvalor.SDK.CRMApplication
             {
                 outputMedia += $":{exportOptions}";
             }
-            return base.InvokeFunction<bool>(new object[5] { outputMedia, fileName, silent, outputFileName, useModalPreviewWindow }, "PrintReport");
+            return InvokeFunction<bool>(new object[] { outputMedia, fileName, silent, outputFileName, useModalPreviewWindow }, "PrintReport");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> RemoveFromBlacklist(string fieldName)
         {
-            return base.InvokeFunction<bool>(new object[1] { fieldName }, "RemoveFromBlacklist");
+            return InvokeFunction<bool>(new object[] { fieldName }, "RemoveFromBlacklist");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> Save()
         {
-            return base.InvokeFunctionNoParam<bool>("Save");
+            return InvokeFunctionNoParam<bool>("Save");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SaveRecordRef(string fileName)
         {
-            return base.InvokeFunction<bool>(new object[1] { fileName }, "SaveRecordRef");
+            return InvokeFunction<bool>(new object[] { fileName }, "SaveRecordRef");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
@@ -260,7 +260,7 @@ namespace calvalor.SDK.CRMApplication
             // Only leading and trailing semicolons are removed, so "x;y;" becomes "x;y" and inner
             // separators stay. A null address passes through as null.
             emailAddress = emailAddress?.Trim(';');
-            return base.InvokeFunction<bool>(new object[4] { emailAddress, subject, content, fileList }, "SendMailDirect");
+            return InvokeFunction<bool>(new object[] { emailAddress, subject, content, fileList }, "SendMailDirect");
         }
 
         /// <summary>
@@ -272,7 +272,7 @@ namespace calvalor.SDK.CRMApplication
         {
             // Runs before any argument is built, so clients older than 12.4 are rejected before
             // this overload's four-argument call is made.
-            base.InternalVersion.GuardMethod(12u, 4u, "SendMailDirect");
+            InternalVersion.GuardMethod(12u, 4u, "SendMailDirect");
             string fileList = ((files == null) ? null : string.Join(";", files.ToArray<string>()));
             StringBuilder emailAddressBuilder = new StringBuilder();
             // All recipients are packed into the single address argument, tagged TO:, then CC:,
@@ -280,13 +280,13 @@ namespace calvalor.SDK.CRMApplication
             MailAddressHelper.AddMailAddressesToStringBuilder(emailAddressBuilder, toEmailAddresses.ToArray<string>(), "TO:");
             MailAddressHelper.AddMailAddressesToStringBuilder(emailAddressBuilder, ccEmailAddresses.ToArray<string>(), "CC:");
             MailAddressHelper.AddMailAddressesToStringBuilder(emailAddressBuilder, bccEmailAddresses.ToArray<string>(), "BCC:");
-            return base.InvokeFunction<bool>(new object[4] { emailAddressBuilder.ToString(), subject, content, fileList }, "SendMailDirect");
+            return InvokeFunction<bool>(new object[] { emailAddressBuilder.ToString(), subject, content, fileList }, "SendMailDirect");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SendRecordRef(string emailAddress, string subject, string content)
         {
-            return base.InvokeFunction<bool>(new object[3] { emailAddress, subject, content }, "SendRecordRef");
+            return InvokeFunction<bool>(new object[] { emailAddress, subject, content }, "SendRecordRef");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
@@ -295,7 +295,7 @@ namespace calvalor.SDK.CRMApplication
             // Attachments use the same semicolon-joined form as SendMailDirect, and null stays
             // null.
             string fileList = ((files == null) ? null : string.Join(";", files.ToArray<string>()));
-            return base.InvokeFunction<bool>(new object[2] { templatePath, fileList }, "SendSingleMail");
+            return InvokeFunction<bool>(new object[] { templatePath, fileList }, "SendSingleMail");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
@@ -304,19 +304,19 @@ namespace calvalor.SDK.CRMApplication
             // Attachments use the same semicolon-joined form as SendMailDirect, and null stays
             // null.
             string fileList = ((files == null) ? null : string.Join(";", files.ToArray<string>()));
-            return base.InvokeFunction<bool>(new object[2] { templatePath, fileList }, "SendSingleMailDialog");
+            return InvokeFunction<bool>(new object[] { templatePath, fileList }, "SendSingleMailDialog");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SetContentsByFormula(string name, string formula)
         {
-            return base.InvokeFunction<bool>(new object[2] { name, formula }, "SetContentsByFormula");
+            return InvokeFunction<bool>(new object[] { name, formula }, "SetContentsByFormula");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SetContentsByName(string name, string contents)
         {
-            return base.InvokeFunction<bool>(new object[2] { name, contents }, "SetContentsByName");
+            return InvokeFunction<bool>(new object[] { name, contents }, "SetContentsByName");
         }
 
         [CRM12Version(0u, false, "Verhaltens\u00e4nderung. Die Datei darf nun erst nach dem Speichern des Datensatzes gel\u00f6scht werden.")]
@@ -325,31 +325,31 @@ namespace calvalor.SDK.CRMApplication
         {
             // Per the version note on this method, the file at filePath must not be deleted until
             // the record has been saved.
-            return base.InvokeFunction<bool>(new object[2] { name, filePath }, "SetContentsByNameFromFile");
+            return InvokeFunction<bool>(new object[] { name, filePath }, "SetContentsByNameFromFile");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SetContentsByNameToNull(string name)
         {
-            return base.InvokeFunction<bool>(new object[1] { name }, "SetContentsByNameToNull");
+            return InvokeFunction<bool>(new object[] { name }, "SetContentsByNameToNull");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SetContentsValueByFormula(string name, string formula)
         {
-            return base.InvokeFunction<bool>(new object[2] { name, formula }, "SetContentsValueByFormula");
+            return InvokeFunction<bool>(new object[] { name, formula }, "SetContentsValueByFormula");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> SetContentsValueByName(string name, string contents)
         {
-            return base.InvokeFunction<bool>(new object[2] { name, contents }, "SetContentsValueByName");
+            return InvokeFunction<bool>(new object[] { name, contents }, "SetContentsValueByName");
         }
 
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verf\u00fcgung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
         public async Task<bool> Unlock()
         {
-            return base.InvokeFunctionNoParam<bool>("Unlock");
+            return InvokeFunctionNoParam<bool>("Unlock");
         }
 
         /// <summary>

@@ -17,6 +17,6 @@ namespace calvalor.SDK.CRMApplication
 
         /// <include file="WebElement.xml" path="docu/Class[@name=&quot;WebElement&quot;]/properties/property[@name=&quot;WebElementID&quot;]/*" />
         [Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt", false)]
-        public string ID => base.InvokePropertyGet<string>("ID");
+        public string ID => InvokePropertyGet<string>("ID");
     }
 }

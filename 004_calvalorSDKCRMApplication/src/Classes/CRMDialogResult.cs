@@ -49,10 +49,9 @@ public class CRMDialogResult<T>
 
         // A null value fails this test and stays null. A convertible value is replaced by its
         // JavaScript object, which needs a script engine active on this thread.
-        if (value is ISupportConvertToJavaScriptObject)
+        if (value is ISupportConvertToJavaScriptObject convertible)
         {
-            var obj = value as ISupportConvertToJavaScriptObject;
-            Value = obj.ToJavaScriptObject();
+            Value = convertible.ToJavaScriptObject();
         }
     }
 }
