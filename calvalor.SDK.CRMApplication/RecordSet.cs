@@ -133,7 +133,7 @@ public class RecordSet : COMInstanceObject, IAsyncEnumerable<Record>
     /// Records liefert ein Record-Objekt für den Zugriff auf den aktuellen Datensatz im RecordSet.
     /// </summary>
     [System.Obsolete("Dieses SDK steht in Zukunft nicht mehr zur Verfügung und wurde durch combitCRM.SDK.WindowsClient bzw. combitCRM.SDK.Extended ersetzt")]
-    public Task<Record> CurrentRecord => Task.FromResult<Record>(InvokeFunctionNoParamGetInstance<Record>());
+    public Task<Record> CurrentRecord => Task.FromResult(InvokeFunctionNoParamGetInstance<Record>());
         
     /// <summary>
     /// DeleteAllRecords löscht alle Datensätze der Tabelle, die der Eigenschaft TableName entspricht.
